@@ -1,0 +1,43 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace SyleTo.Installation.StylesLibrary
+{
+    /// <summary>
+    /// Page that exists only to send old links for the styles library on to the examples folder.
+    /// </summary>
+    public class ASPX_Redir_StylesLibrary : System.Web.UI.Page
+    {
+        private void Page_Load(object sender, System.EventArgs e)
+        {
+            // Relative to this page's folder, so moving this file changes where the redirect
+            // lands. Response.Redirect ends the response, so nothing after it runs.
+            Response.Redirect("../Ex/StylesLibrary.aspx");
+        }
+
+        #region Web Form Designer generated code
+        override protected void OnInit(EventArgs e)
+        {
+            //
+            // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+            //
+            InitializeComponent();
+            base.OnInit(e);
+        }
+		
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {    
+            this.Load += new System.EventHandler(this.Page_Load);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using SyleTo.Menu.Installation.Common;
+
+namespace SyleTo.Menu.Installation.Ex
+{
+	/// <summary>
+	///		Summary description for UC_Overlaying.
+	/// </summary>
+	public class UC_Overlaying : System.Web.UI.UserControl
+	{
+		#region Web Form Designer variables
+
+		private string _ApplicationPath		= "";
+		private string _PrintVersionLinkParameter = "";
+		protected System.Web.UI.WebControls.PlaceHolder PH_Print_Version_Link;
+		protected SyleTo.WebControls.DorroTia m1;
+
+
+		#endregion
+
+		public string ApplicationPath
+		{
+			get
+			{
+				return _ApplicationPath;
+			}
+			set
+			{
+				_ApplicationPath		= value;
+			}
+		}
+
+		public string PrintVersionLinkParameter
+		{
+			get
+			{
+				return _PrintVersionLinkParameter;
+			}
+			set
+			{
+				_PrintVersionLinkParameter	= value;
+			}
+		}
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if(Main.ApplicationPath == "") Main.Init();
+				ApplicationPath			= Main.ApplicationPath;
+
+				// PRINT VERSION LINK
+				if(PrintVersionLinkParameter != "")
+				{
+					UC_PrintVersionLink ucPVL = (UC_PrintVersionLink)this.LoadControl(ApplicationPath + "/Common/UC_PrintVersionLink.ascx");
+					ucPVL.ID						= "PL";
+					ucPVL.PrintVersionLinkParameter	= Server.UrlEncode(ApplicationPath + "/" + PrintVersionLinkParameter);
+					PH_Print_Version_Link.Controls.Add(ucPVL);
+				}
+				// 
+
+				// DorroTia
+				this.m1.StructureFileURL=  ApplicationPath + "/Structures/Ex_Default.xml";
+				this.m1.CSSFileURL=  ApplicationPath + "/Styles/Ex_Default.CSS";
+				// 
+
+			}
+			catch
+			{
+			}
+
+		}
+
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,135 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+using SyleTo.WebControls;
+
+using SyleTo.Menu.Installation;
+using SyleTo.Menu.Installation.Common;
+
+namespace SyleTo.Menu.Installation.Ex
+{
+    /// <summary>
+    /// Precise customisation example: the menus are built in code and the page markup comes from a
+    /// static HTML file.
+    /// </summary>
+    public class UC_PreciseCustom : System.Web.UI.UserControl
+    {
+        protected PlaceHolder PH_mnu;
+        protected PlaceHolder PH_Print_Version_Link;
+        protected DorroTia m1;
+        protected DorroTia m2;
+        public PlaceHolder PH_ExampleCodes;
+
+        private string _ApplicationPath = "";
+        private string _PrintVersionLinkParameter = "";
+
+        public string ApplicationPath
+        {
+            get { return _ApplicationPath; }
+            set { _ApplicationPath = value; }
+        }
+        public string PrintVersionLinkParameter
+        {
+            get { return _PrintVersionLinkParameter; }
+            set { _PrintVersionLinkParameter = value; }
+        }
+
+        private void Page_Load(object sender, System.EventArgs e)
+        {
+            try
+            {
+                if (Main.ApplicationPath == "") Main.Init();
+                ApplicationPath = Main.ApplicationPath;
+                if (PrintVersionLinkParameter != "")
+                {
+                    UC_PrintVersionLink PL = (UC_PrintVersionLink)this.LoadControl(ApplicationPath + "/Common/UC_PrintVersionLink.ascx");
+                    PL.ID = "PL";
+                    PL.PrintVersionLinkParameter = Server.UrlEncode(ApplicationPath + "/" + PrintVersionLinkParameter);
+                    // Printing goes through the examples folder's own print page.
+                    PL.PrintASPXPath = ApplicationPath + "/Ex/Print.aspx";
+                    PH_Print_Version_Link.Controls.Add(PL);
+                }
+                // Built in code instead of declared, so BasePage and ID are set by hand and
+                // neither menu is added to a placeholder here.
+                m1 = new DorroTia();
+                m1.BasePage = Page;
+                m1.ID = "m1";
+                m1.StructureFileURL = ApplicationPath + "/Structures/Ex_PreciseCustom.xml";
+                m1.ImagesFolderURL = ApplicationPath + "/Images/PreciseCustom/";
+                m1.CSSFileURL = ApplicationPath + "/Styles/Ex_PreciseCustom.CSS";
+                m1.ArrowFileName = "SubmenuArrow.gif";
+                m1.ArrowOverFileName = "SubmenuArrowOver.gif";
+
+                // The vertical twin shares the images and arrows but has its own structure and
+                // style.
+                m2 = new DorroTia();
+                m2.BasePage = Page;
+                m2.ID = "m2";
+                m2.StructureFileURL = ApplicationPath + "/Structures/Ex_PreciseCustomV.xml";
+                m2.ImagesFolderURL = ApplicationPath + "/Images/PreciseCustom/";
+                m2.CSSFileURL = ApplicationPath + "/Styles/Ex_PreciseCustomV.CSS";
+                m2.Orientation = DorroTia.OrientationValues.Vertical;
+                m2.ArrowFileName = "SubmenuArrow.gif";
+                m2.ArrowOverFileName = "SubmenuArrowOver.gif";
+
+                // Whatever in this HTML shows the menus has to match the IDs m1 and m2.
+                string üç_Str = "";
+                // MapPath is relative to the requested page's folder, so this expects requests
+                // from a folder that is a sibling of Structures.
+                üç_Str = Main.ReadFromTextFile(HttpContext.Current.Request.MapPath("../Structures/PreciseCustom.html"));
+                PH_mnu.Controls.Add(new LiteralControl(üç_Str));
+
+                // Each samples block copies its menu's URLs so the shown code matches the rendered
+                // menu.
+                UC_CodeSamples üç_CSH = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
+                üç_CSH.ID = "CSH";
+                üç_CSH.Title = "Code Samples (Horizontal Menu):";
+                üç_CSH.StructureFileURL = m1.StructureFileURL;
+                üç_CSH.ImagesFolderURL = m1.ImagesFolderURL;
+                üç_CSH.CSSFileURL = m1.CSSFileURL;
+                üç_CSH.CodesFileName = "Ex_PreciseCustom";
+                PH_ExampleCodes.Controls.Add(üç_CSH);
+
+                // A line break separates the horizontal and vertical sample blocks in one
+                // placeholder.
+                PH_ExampleCodes.Controls.Add(new LiteralControl("<br>"));
+                UC_CodeSamples üç_CSV = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
+                // IDs differ from the other examples' EC because two samples share one container.
+                üç_CSV.ID = "CSV";
+                üç_CSV.Title = "Code Samples (Vertical Menu):";
+                üç_CSV.StructureFileURL = m2.StructureFileURL;
+                üç_CSV.ImagesFolderURL = m2.ImagesFolderURL;
+                üç_CSV.CSSFileURL = m2.CSSFileURL;
+                üç_CSV.CodesFileName = "Ex_PreciseCustomV";
+                PH_ExampleCodes.Controls.Add(üç_CSV);
+            }
+            catch
+            {
+            }
+        }
+
+        #region Web Form Designer generated code
+        override protected void OnInit(EventArgs e)
+        {
+            //
+            // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+            //
+            InitializeComponent();
+            base.OnInit(e);
+        }
+		
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {    
+            this.Load += new System.EventHandler(this.Page_Load);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+using SyleTo.WebControls;
+
+using SyleTo.Menu.Installation;
+using SyleTo.Menu.Installation.Common;
+
+namespace SyleTo.Menu.Installation.Info
+{
+    /// <summary>
+    /// License key content; adds a print link when the hosting page supplies a parameter.
+    /// </summary>
+    public class UC_LicKey : System.Web.UI.UserControl
+    {
+        protected PlaceHolder PH_Print_Version_Link;
+
+        private string _ApplicationPath = "";
+        private string _PrintVersionLinkParameter = "";
+
+        public string ApplicationPath
+        {
+            get { return _ApplicationPath; }
+            set { _ApplicationPath = value; }
+        }
+        public string PrintVersionLinkParameter
+        {
+            get { return _PrintVersionLinkParameter; }
+            set { _PrintVersionLinkParameter = value; }
+        }
+
+        private void Page_Load(object sender, System.EventArgs e)
+        {
+            try
+            {
+                if (Main.ApplicationPath == "") Main.Init();
+                ApplicationPath = Main.ApplicationPath;
+                // Left empty by hosts that do not want a print link.
+                if (PrintVersionLinkParameter != "")
+                {
+                    UC_PrintVersionLink PL = (UC_PrintVersionLink)this.LoadControl(ApplicationPath + "/Common/UC_PrintVersionLink.ascx");
+                    PL.ID = "PL";
+                    // Path is made absolute from the application root and then URL-encoded for the
+                    // query string.
+                    PL.PrintVersionLinkParameter = Server.UrlEncode(ApplicationPath + "/" + PrintVersionLinkParameter);
+                    PH_Print_Version_Link.Controls.Add(PL);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        #region Web Form Designer generated code
+        override protected void OnInit(EventArgs e)
+        {
+            //
+            // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+            //
+            InitializeComponent();
+            base.OnInit(e);
+        }
+		
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {    
+            this.Load += new System.EventHandler(this.Page_Load);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,74 @@
+using System ;
+using System.Web ;
+using System.Web.UI.WebControls ;
+using System.Web.UI.HtmlControls ;
+
+namespace SyleTo.Menu.Installation.Info
+{
+	/// <summary>
+	/// Limitations info panel, whose only dynamic content is the optional print-version link.
+	/// </summary>
+	public class UC_Limitations : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.PlaceHolder PH_Print_Version_Link;
+
+		
+		public string ApplicationPath
+		{
+			get{ return _ApplicationPath; }
+			set{ _ApplicationPath = value; }
+		}
+		private string _ApplicationPath = "";
+		
+		public string PrintVersionLinkParameter
+		{
+			get{ return _PrintVersionLinkParameter; }
+			set{ _PrintVersionLinkParameter = value; }
+		}
+		private string _PrintVersionLinkParameter = "";
+
+		
+
+		/// <summary>
+		/// Any exception is swallowed, so a failed link load simply leaves the link out.
+		/// </summary>
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+
+
+			try
+			{
+				// Get ApplicationPath Value
+				if ( Main.ApplicationPath == "") Main.Init();
+				ApplicationPath = Main.ApplicationPath;
+
+				// PrintVersinLinkList
+				if ( PrintVersionLinkParameter != "" )
+				{
+					SyleTo.Menu.Installation.Common.UC_PrintVersionLink UC = (SyleTo.Menu.Installation.Common.UC_PrintVersionLink ) this.LoadControl( ApplicationPath + "/Common/UC_PrintVersionLink.ascx");
+					UC.ID = "PL";
+					// URL-encoded because the path is sent as a query value.
+					UC.PrintVersionLinkParameter = Server.UrlEncode(ApplicationPath + "/" + PrintVersionLinkParameter); 
+
+					PH_Print_Version_Link.Controls.Add(UC);
+				}
+			
+			}
+			catch{}
+
+		}
+
+
+		override protected void OnInit(EventArgs e)
+		{
+			InitializeComponent();
+			base.OnInit(e);
+		}
+
+		private void InitializeComponent()
+		{
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		
+	}
+}

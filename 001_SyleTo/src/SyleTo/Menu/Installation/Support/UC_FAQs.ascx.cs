@@ -1,0 +1,70 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+using SyleTo.WebControls;
+
+using SyleTo.Menu.Installation;
+using SyleTo.Menu.Installation.Common;
+
+namespace SyleTo.Menu.Installation.Support
+{
+    /// <summary>
+    /// FAQ content; it only resolves the application path for use in its markup.
+    /// </summary>
+    public class UC_FAQs : System.Web.UI.UserControl
+    {
+        protected PlaceHolder PH_Print_Version_Link;
+
+        private string _ApplicationPath = "";
+        private string _PrintVersionLinkParameter = "";
+
+        public string ApplicationPath
+        {
+            get { return _ApplicationPath; }
+            set { _ApplicationPath = value; }
+        }
+        public string PrintVersionLinkParameter
+        {
+            get { return _PrintVersionLinkParameter; }
+            set { _PrintVersionLinkParameter = value; }
+        }
+
+        private void Page_Load(object sender, System.EventArgs e)
+        {
+            try
+            {
+                // Initialises Main lazily if no earlier control has done so on this request.
+                if (Main.ApplicationPath == "") Main.Init();
+                // No print link is added here even if the host sets the parameter.
+                ApplicationPath = Main.ApplicationPath;
+            }
+            catch
+            {
+            }
+        }
+
+        #region Web Form Designer generated code
+        override protected void OnInit(EventArgs e)
+        {
+            //
+            // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+            //
+            InitializeComponent();
+            base.OnInit(e);
+        }
+		
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {    
+            this.Load += new System.EventHandler(this.Page_Load);
+        }
+        #endregion
+    }
+}
