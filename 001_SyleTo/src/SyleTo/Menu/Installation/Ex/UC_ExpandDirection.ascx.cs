@@ -50,22 +50,22 @@ namespace SyleTo.Menu.Installation.Ex
                     PL.PrintVersionLinkParameter = Server.UrlEncode(ApplicationPath + "/" + PrintVersionLinkParameter);
                     PH_Print_Version_Link.Controls.Add(PL);
                 }
-                // The first menu is a vertical-style setup that expands and opens submenus to the
-                // right, with zero overlap.
+                // The first menu stays horizontal and opens its submenus upwards on mouse over, with
+                // zero vertical overlap.
                 m1.StructureFileURL = ApplicationPath + "/Structures/Ex_ExpandDirectionV.xml";
                 m1.ImagesFolderURL = ApplicationPath + "/Images/ExpandDirection/";
                 m1.CSSFileURL = ApplicationPath + "/Styles/Ex_ExpandDirectionV.CSS";
                 m1.ArrowFileName = "Arrow.gif";
                 m1.ArrowOverFileName = "ArrowOver.gif";
-                m1.ExpandDirectionV = DorroTia.ExpandDirectionVValues.Right;
-                m1.SubMenusOpen = DorroTia.SubMenusOpenValues.Right;
+                m1.ExpandDirectionV = DorroTia.ExpandDirectionVValues.Upwards;
+                m1.SubMenusOpen = DorroTia.SubMenusOpenValues.OnMouseOver;
                 m1.OverlapV = 0;
 
                 // The second menu uses the default structure turned vertical, expanding to the
-                // right.
+                // left.
                 m2.StructureFileURL = ApplicationPath + "/Structures/Ex_Default.xml";
                 m2.CSSFileURL = ApplicationPath + "/Styles/Ex_DefaultV.CSS";
-                m2.ExpandDirection = DorroTia.ExpandDirectionValues.Right;
+                m2.ExpandDirection = DorroTia.ExpandDirectionValues.RightToLeft;
                 m2.Orientation = DorroTia.OrientationValues.Vertical;
 
                 // Sample blocks copy the menu URLs so the shown code matches what is rendered.

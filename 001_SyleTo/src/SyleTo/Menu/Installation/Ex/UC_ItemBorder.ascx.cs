@@ -82,7 +82,7 @@ namespace SyleTo.Menu.Installation.Ex
                 m2.CSSFileURL = ApplicationPath + "/Styles/Ex_ItemBorderV.CSS";
                 m2.ItemOverCustomization = true;
                 // m2 is the vertical variant; m1 keeps the control's default orientation.
-                m2.Orientation = SyleTo.WebControls.DorroTia.OrientationValues.OrientationValue_Vertical;
+                m2.Orientation = SyleTo.WebControls.DorroTia.OrientationValues.Vertical;
 
                 // Load Web Control: Code Samples (Horizontal Menu)
                 m_UC_CodeSamples_H = (Common.UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");

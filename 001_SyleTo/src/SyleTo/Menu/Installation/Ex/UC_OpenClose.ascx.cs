@@ -70,7 +70,7 @@ namespace SyleTo.Menu.Installation.Ex
 				// the matching code.
 				m1.SubMenusOpen = SyleTo.WebControls.DorroTia.SubMenusOpenValues.OnMouseOver;
 		
-				m1.SubMenusClose = SyleTo.WebControls.DorroTia.SubMenusCloseValues.OnMouseOut;
+				m1.SubMenusClose = SyleTo.WebControls.DorroTia.SubMenusCloseValues.OnMouseClick;
 
 
 				// ExampleCodes

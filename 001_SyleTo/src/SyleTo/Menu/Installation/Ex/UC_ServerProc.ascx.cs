@@ -56,7 +56,7 @@ namespace SyleTo.Menu.Installation.Ex
                 // Without postback the click handler below never runs.
                 m1.AutoPostBack = true;
                 // Attached on every load, because handlers are not kept across postbacks.
-                m1.OnItemClick += new MenuEventHandler(ServerSideProcedure);
+                m1.OnItemClick += new SyleTo.WebControls.MenuEventHandler(ServerSideProcedure);
 
                 UC_CodeSamples üç_CSH = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
                 üç_CSH.ID = "EC";
@@ -95,7 +95,7 @@ namespace SyleTo.Menu.Installation.Ex
         /// Builds the label text in two passes: items 2 and 3 choose the text, and items 5 to 7
         /// choose a colour for the default text. Any other ID leaves "Main text.".
         /// </summary>
-        private void ServerSideProcedure(object sender, MenuEventArgs e)
+        private void ServerSideProcedure(object sender, SyleTo.WebControls.MenuEventArgs e)
         {
             string ret = "Main text.";
             switch (e.ItemID)

@@ -104,7 +104,7 @@ namespace SyleTo.Menu.Installation.Ex
 				if(ST == "new")
 				{
 					// RECURSIVE SEARCH IN SUB-FOLDERS FOR NEW FILES
-					SyleTo.Menu.Installation.Ex.NewFoldersReader nfr			= new SyleTo.Menu.Installation.Ex.NewFoldersReader();
+					SyleTo.Menu.Installation.NewFoldersReader nfr			= new SyleTo.Menu.Installation.NewFoldersReader();
 					nfr.StartFolder												= Server.MapPath(ApplicationPath + "/Styles/StylesLibrary/");
 					nfr.Init();
 					styles														= (string[])nfr.GetNewFolders().ToArray(typeof (string));

@@ -1,0 +1,69 @@
+#region
+
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using SyleTo.WebControls;
+using SyleTo.Menu.Installation.Common;
+
+#endregion
+
+namespace SyleTo.Menu.Installation.Ex
+{
+	/// <summary>
+	/// Page for the DynPopulat example, built like the other example pages.
+	/// </summary>
+	public class ASPX_DynPopulat : System.Web.UI.Page
+	{
+	  
+		
+		#region Web Form Designer generated code
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+		try{
+
+			if (Main.ApplicationPath == "") Main.Init();
+			// The cast needs the control at this path to be a UC_Main.
+			SyleTo.Menu.Installation.Common.UC_Main MB = (SyleTo.Menu.Installation.Common.UC_Main) this.LoadControl(Main.ApplicationPath + "/Common/UC_Main.ascx");
+			MB.ID = "m";
+
+			Control UC = this.LoadControl(Main.ApplicationPath + "/" + UC_PATH);
+			UC.ID = "UC";
+			MB.Refl_SetProperty(UC,"PrintVersionLinkParameter",UC_PATH);
+			MB.PH_MainData.Controls.Add(UC);
+			
+			// The frame is added last, after the example sits in PH_MainData. UC_Main's Page_Load
+			// then runs before the example's.
+			PH_Main.Controls.Add(MB);
+		}
+		catch{}
+		}
+
+		private string UC_PATH = "Ex/UC_DynPopulat.ascx";
+		
+		protected System.Web.UI.WebControls.PlaceHolder PH_Main;
+		
+		protected override void OnInit(System.EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

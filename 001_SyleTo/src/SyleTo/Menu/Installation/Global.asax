@@ -1,0 +1,1 @@
+<%@ Application Inherits="DorroTia_localhost.Global" %>

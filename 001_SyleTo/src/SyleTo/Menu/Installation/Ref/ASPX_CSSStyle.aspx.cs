@@ -1,0 +1,62 @@
+namespace SyleTo.Menu.Installation.Ref
+{
+	using System;
+	using System.Web;
+	using System.Web.UI;
+	using System.Web.UI.WebControls;
+	using SyleTo.Menu.Installation.Common;
+
+	/// <summary>
+	/// Page shell: UC_Main becomes "m", and the reference control becomes "UC" inside its
+	/// PH_MainData.
+	/// </summary>
+	public class ASPX_CSSStyle : System.Web.UI.Page
+	{
+		private string UC_PATH = "Ref/UC_CSSStyle.ascx";
+
+		protected PlaceHolder PH_Main;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (Main.ApplicationPath == "") Main.Init();
+				System.Web.UI.Control obj;
+
+				// === MAIN PAGE ALWAYS FOR ALL PAGES ===================
+				UC_Main UM = (UC_Main)LoadControl(Main.ApplicationPath + "/Common/UC_Main.ascx");
+				UM.ID = "m";
+				// === MAIN PART ==================================
+				obj = (System.Web.UI.Control)LoadControl(Main.ApplicationPath + "/" + UC_PATH);
+				obj.ID = "UC";
+				// Set by reflection so any control type fits. A control without this property is
+				// left as it is, because the setter catches the error.
+				UM.Refl_SetProperty(obj, "PrintVersionLinkParameter", UC_PATH);
+				UM.PH_MainData.Controls.Add(obj);
+				// === MAIN PAGE ==================================
+				PH_Main.Controls.Add(UM);
+			}
+			catch{}
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

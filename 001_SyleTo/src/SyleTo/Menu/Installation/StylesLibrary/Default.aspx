@@ -1,0 +1,1 @@
+<%@ Page Language="c#" Inherits="SyleTo.Installation.StylesLibrary.ASPX_Redir_StylesLibrary" %>

@@ -1,0 +1,1 @@
+namespace SyleTo.WebControls { public class SyleToNav : System.Web.UI.WebControls.WebControl { public enum ClientScriptSourceValues { Component, File } public ClientScriptSourceValues ClientScriptSource {get;set;} public string StructureFileURL{get;set;} public string SkinFolderURL{get;set;} } }
