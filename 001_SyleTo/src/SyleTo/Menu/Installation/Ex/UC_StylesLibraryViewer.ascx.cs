@@ -135,8 +135,8 @@ namespace SyleTo.Menu.Installation.Ex
 				string style			= "";
 				if(ST == "new")
 				{
-					style				= styles[selectedVersion].Substring(0, styles[selectedVersion].LastIndexOf("\\"));
-					style				= style.Substring(style.LastIndexOf("\\") + 1);
+					style				= styles[selectedVersion].Substring(0, styles[selectedVersion].LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+					style				= style.Substring(style.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 				}
 				else
 				{
@@ -144,7 +144,7 @@ namespace SyleTo.Menu.Installation.Ex
 				}
 
 
-				stylePath				= ApplicationPath +  "/Styles/StylesLibrary/" + style + "/" + styles[selectedVersion].Substring(styles[selectedVersion].LastIndexOf("\\") + 1);
+				stylePath				= ApplicationPath +  "/Styles/StylesLibrary/" + style + "/" + styles[selectedVersion].Substring(styles[selectedVersion].LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 				StyleName				= stylePath.Substring(stylePath.LastIndexOf("/") + 1);
 
 				// LINKS
@@ -158,7 +158,7 @@ namespace SyleTo.Menu.Installation.Ex
 				{
 					qmark				= "<img src=\"" + ApplicationPath + "/Images/Arr.gif\" width=6 height=9>";
 					col					= "#eaeaea";
-					sub					= "<small>" + styles[i].Substring(styles[i].LastIndexOf("\\") + 1) + "</small>";
+					sub					= "<small>" + styles[i].Substring(styles[i].LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1) + "</small>";
 					if(i != selectedVersion)
 					{
 						qmark				= "&nbsp;";
