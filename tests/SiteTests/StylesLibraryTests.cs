@@ -36,7 +36,7 @@ namespace SiteTests
             Assert.Contains("<h2>" + marked + "</h2>", body);
             Assert.Contains(MenuRule("Classic/" + marked, "Horizontal"), body);
             Assert.Contains(MenuRule("Classic/" + marked, "Vertical"), body);
-            Assert.Contains("<a href=\"javascript:Page('ST_classic&SV=1');\"><small>" + other + "</small></a>", body);
+            Assert.Contains("<a href=\"javascript:Page('ST_Classic&SV=1');\"><small>" + other + "</small></a>", body);
         }
 
         [Fact]
@@ -44,7 +44,7 @@ namespace SiteTests
         {
             IWebDriver b = site.Browser;
             b.Navigate().GoToUrl(site.BaseUrl + "Ex/StylesLibrary.aspx?ST=Classic");
-            IWebElement link = b.FindElement(By.CssSelector("a[href^=\"javascript:Page('ST_classic&SV=\"]"));
+            IWebElement link = b.FindElement(By.CssSelector("a[href^=\"javascript:Page('ST_Classic&SV=\"]"));
             string other = link.Text;
             link.Click();
             new WebDriverWait(b, System.TimeSpan.FromSeconds(60)).Until(d => d.FindElement(By.TagName("h2")).Text == other);
