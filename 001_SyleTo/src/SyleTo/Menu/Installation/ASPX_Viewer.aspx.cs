@@ -82,7 +82,7 @@ namespace SyleTo.Menu.Installation
 						Files = System.IO.Directory.GetFiles(FolderPath);
 						foreach (string s in Files) 
 						{
-							FileName = s.Substring(s.LastIndexOf("\\")+1);
+							FileName = s.Substring(s.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
 							FileExt = FileName.Substring(FileName.LastIndexOf(".")+1).ToLower();
 							if(FileExt == "gif" || FileExt == "jpg"|| FileExt == "jpeg")
 							{
