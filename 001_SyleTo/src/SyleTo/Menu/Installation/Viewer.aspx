@@ -1,4 +1,4 @@
-<%@ Page Language="c#" Inherits="SyleTo.Menu.Installation.ASPX_Viewer" %>
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.ASPX_Viewer" %>
 <html>
 <head><title>Code Viewer</title></head>
 <body>

@@ -1,4 +1,4 @@
-<%@ Control Language="c#" Inherits="SyleTo.Menu.Installation.Common.UC_CodeSamples" %>
+<%@ Control Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Common.UC_CodeSamples" %>
 <script type="text/javascript">
 function OpenCode<%= CID %>(kind){
 	var pf={aspx:'<%= Link_ASPX %>',cs:'<%= Link_CS %>',vb:'<%= Link_VB %>',xml:'<%= Link_XML %>',css:'<%= Link_CSS %>',img:'<%= Link_IMG %>'}[kind];

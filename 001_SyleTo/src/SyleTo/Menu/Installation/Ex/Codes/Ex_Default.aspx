@@ -1,4 +1,4 @@
-<%@ Page Language="c#" Inherits="Samples.Ex_Default" %>
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="Samples.Ex_Default" %>
 <%@ Register TagPrefix="cc1" Namespace="SyleTo.WebControls" Assembly="SyleToWebControls" %>
 <html>
 <head><title>Default menu</title></head>
