@@ -13,7 +13,7 @@ using SyleTo.Menu.Installation.Common;
 namespace SyleTo.Menu.Installation.Support
 {
     /// <summary>
-    /// FAQ content; it only resolves the application path for use in its markup.
+    /// FAQ content; adds a print link when the hosting page supplies a parameter.
     /// </summary>
     public class UC_FAQs : System.Web.UI.UserControl
     {
@@ -39,8 +39,15 @@ namespace SyleTo.Menu.Installation.Support
             {
                 // Initialises Main lazily if no earlier control has done so on this request.
                 if (Main.ApplicationPath == "") Main.Init();
-                // No print link is added here even if the host sets the parameter.
                 ApplicationPath = Main.ApplicationPath;
+                // Empty unless the hosting page set it, and then no link is added.
+                if (PrintVersionLinkParameter != "")
+                {
+                    UC_PrintVersionLink PL = (UC_PrintVersionLink)this.LoadControl(ApplicationPath + "/Common/UC_PrintVersionLink.ascx");
+                    PL.ID = "PL";
+                    PL.PrintVersionLinkParameter = Server.UrlEncode(ApplicationPath + "/" + PrintVersionLinkParameter);
+                    PH_Print_Version_Link.Controls.Add(PL);
+                }
             }
             catch
             {

@@ -1,0 +1,9 @@
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Info.ASPX_Limitations" %>
+<html>
+<head><title>DorroTia - Trial Version Limitations</title></head>
+<body>
+<form id="Form1" runat="server">
+<asp:PlaceHolder ID="PH_Main" runat="server" />
+</form>
+</body>
+</html>
