@@ -4,6 +4,7 @@
 # three assemblies and Production.txt, Scripts/Menu.js and Menu/Scripts/Nav.js from the controls'
 # own scripts. Usage: scripts/layout-production.sh SITE_DIR SYLETO_DLL
 set -euo pipefail
+shopt -s nullglob
 top=$(cd "$(dirname "$0")/.." && pwd)
 site=$1
 mkdir "$site/Menu"
