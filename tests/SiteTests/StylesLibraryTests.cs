@@ -40,14 +40,17 @@ namespace SiteTests
         }
 
         [Fact]
-        public void VersionLinkShowsThatVersion()
+        public void SideMenuStyleAndVersionLinkShowThatVersion()
         {
             IWebDriver b = site.Browser;
-            b.Navigate().GoToUrl(site.BaseUrl + "Ex/StylesLibrary.aspx?ST=Classic");
-            IWebElement link = b.FindElement(By.CssSelector("a[href^=\"javascript:Page('ST_Classic&SV=\"]"));
+            var wait = new WebDriverWait(b, System.TimeSpan.FromSeconds(60));
+            wait.IgnoreExceptionTypes(typeof(StaleElementReferenceException));
+            b.Navigate().GoToUrl(site.BaseUrl + "Ex/StylesLibrary.aspx");
+            b.FindElement(By.XPath("//a[contains(@href,\"'ST_Classic'\")]")).Click();
+            IWebElement link = wait.Until(d => d.FindElement(By.CssSelector("a[href^=\"javascript:Page('ST_Classic&SV=\"]")));
             string other = link.Text;
             link.Click();
-            new WebDriverWait(b, System.TimeSpan.FromSeconds(60)).Until(d => d.FindElement(By.TagName("h2")).Text == other);
+            wait.Until(d => d.FindElement(By.TagName("h2")).Text == other);
             Assert.Contains(MenuRule("Classic/" + other, "Horizontal"), b.PageSource);
             Assert.Equal(other, Marked(b.PageSource));
         }
