@@ -26,7 +26,7 @@ namespace SiteTests
                     File.WriteAllBytes(Path.Combine(t, "Images", n + ".gif"), gif);
                 File.WriteAllText(Path.Combine(t, "Images", "notes.txt"), "not an image");
                 File.WriteAllText(Path.Combine(t, "Menu.xml"), "<!-- test menu -->\n<menu>\n  <item id=\"File\" title=\"File\" />\n</menu>\n");
-                File.WriteAllText(Path.Combine(t, "Samples.aspx"), @"<%@ Page Language=""c#"" %>
+                File.WriteAllText(Path.Combine(t, "Samples.aspx"), @"<%@ Page Language=""c#"" AutoEventWireup=""true"" %>
 <script runat=""server"">
 void Page_Load(object sender, EventArgs e)
 {
