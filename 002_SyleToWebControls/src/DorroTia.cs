@@ -1069,10 +1069,11 @@ namespace SyleTo.WebControls
             pattern = Regex.Replace(pattern, @"(\r\n[ ]*)", "\r\n");
             if (CSSClassesPrefix != "")
             {
-                // The prefix goes onto every class selector that begins a line, once leading
-                // spaces have been removed. For example, with prefix "x", ".item {" becomes
-                // ".xitem {". The class names used in the markup have to carry the same prefix.
-                pattern = Regex.Replace(pattern, @"\r\n\.", "\r\n." + CSSClassesPrefix);
+                // The prefix goes onto every class selector that begins a line (the first line
+                // too, with either line ending), once leading spaces have been removed. For
+                // example, with prefix "x", ".item {" becomes ".xitem {". The class names used in
+                // the markup have to carry the same prefix.
+                pattern = Regex.Replace(pattern, @"(^|\n)\.", "$1." + CSSClassesPrefix);
             }
             css = pattern;
         }
@@ -1508,10 +1509,9 @@ namespace SyleTo.WebControls
             pattern = Regex.Replace(pattern, "\r[\\s]*\n", "\r\n");
             pattern = Regex.Replace(pattern, "\r\n", "");
             pattern = Regex.Replace(pattern, "\t", "");
-            // Every "&" is escaped, and then the doubled form is collapsed. An existing "&amp;"
-            // stays "&amp;", while a bare "&" in a link becomes valid XML.
-            pattern = Regex.Replace(pattern, "&", "&amp;");
-            pattern = Regex.Replace(pattern, "&amp;amp;", "&amp;");
+            // Every bare "&" is escaped, so a bare "&" in a link becomes valid XML. An existing
+            // entity such as "&amp;" or "&lt;" stays as it is, so HTML in a title stays HTML.
+            pattern = Regex.Replace(pattern, "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;");
             xml = pattern;
         }
 
