@@ -3,7 +3,7 @@
 // 'zi', 'smo', 'smc', '_' + id + 'ttt', '_' + id + 'iou'. Items are c + '_' + id, the submenu of
 // an item is c + 's_' + id, the top level is c.
 var dm = new function () {
-  var me = this, open = {}, timers = {}, tip = null;
+  var open = {}, timers = {}, tip = null;
   this.Version = 'Version 2.1 (0)';
 
   function set(c, n) { var s = window[c + 'L']; return s ? s[c + n] : undefined; }
