@@ -15,7 +15,7 @@ namespace SiteTests
     {
         public ControlSite() : base(root =>
         {
-            File.WriteAllText(Path.Combine(root, "ControlTest.aspx"), @"<%@ Page Language=""c#"" %>
+            File.WriteAllText(Path.Combine(root, "ControlTest.aspx"), @"<%@ Page Language=""c#"" AutoEventWireup=""true"" %>
 <%@ Register TagPrefix=""cc1"" Namespace=""SyleTo.WebControls"" Assembly=""SyleToWebControls"" %>
 <script runat=""server"">
 void Page_Load(object sender, EventArgs e)
