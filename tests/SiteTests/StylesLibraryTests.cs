@@ -34,9 +34,9 @@ namespace SiteTests
             string body = Page("?ST=Classic");
             string marked = Marked(body), other = marked == "Blue" ? "Green" : "Blue";
             Assert.Contains("<h2>" + marked + "</h2>", body);
-            Assert.Contains(MenuRule("Classic/" + marked, "Horizontal"), body);
-            Assert.Contains(MenuRule("Classic/" + marked, "Vertical"), body);
-            Assert.Contains("<a href=\"javascript:Page('ST_Classic&SV=1');\"><small>" + other + "</small></a>", body);
+            Assert.Contains(MenuRule("classic/" + marked, "Horizontal"), body);
+            Assert.Contains(MenuRule("classic/" + marked, "Vertical"), body);
+            Assert.Contains("<a href=\"javascript:Page('ST_classic&SV=1');\"><small>" + other + "</small></a>", body);
         }
 
         [Fact]
@@ -47,11 +47,11 @@ namespace SiteTests
             wait.IgnoreExceptionTypes(typeof(StaleElementReferenceException));
             b.Navigate().GoToUrl(site.BaseUrl + "Ex/StylesLibrary.aspx");
             b.FindElement(By.XPath("//a[contains(@href,\"'ST_Classic'\")]")).Click();
-            IWebElement link = wait.Until(d => d.FindElement(By.CssSelector("a[href^=\"javascript:Page('ST_Classic&SV=\"]")));
+            IWebElement link = wait.Until(d => d.FindElement(By.CssSelector("a[href^=\"javascript:Page('ST_classic&SV=\"]")));
             string other = link.Text;
             link.Click();
             wait.Until(d => d.FindElement(By.TagName("h2")).Text == other);
-            Assert.Contains(MenuRule("Classic/" + other, "Horizontal"), b.PageSource);
+            Assert.Contains(MenuRule("classic/" + other, "Horizontal"), b.PageSource);
             Assert.Equal(other, Marked(b.PageSource));
         }
 

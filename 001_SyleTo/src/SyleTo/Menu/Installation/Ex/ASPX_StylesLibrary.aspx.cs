@@ -78,7 +78,7 @@ namespace SyleTo.Menu.Installation.Ex
 				string[] data		= Request.QueryString.GetValues("ST");
 				if(data != null)
 				{
-					ST				= data[0];
+					ST				= data[0].ToLower();
 				}
 				
 				string[] dataV		= Request.QueryString.GetValues("SV");
