@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using OpenQA.Selenium;
 using Xunit;
 
 namespace SiteTests
@@ -37,10 +38,20 @@ namespace SiteTests
         }
 
         [Fact]
+        public void SideMenusWorkFromTheLinkedNavScript()
+        {
+            IWebDriver browser = site.Browser;
+            browser.Navigate().GoToUrl(site.BaseUrl + "Menu/Default.aspx");
+            Assert.DoesNotContain("function SyleToNav_Toggle", browser.PageSource);
+            browser.FindElement(By.XPath("//div[@id='m_nv2']/div[@class='nvGroup']/a[.='Layout']")).Click();
+            Assert.True(browser.FindElement(By.XPath("//a[contains(@href,\"'Ex_Scroll'\")]")).Displayed);
+        }
+
+        [Fact]
         public void SignedInFrameShowsTheAccountBox()
         {
             var cookies = new CookieContainer();
-            cookies.Add(new Uri(site.BaseUrl), new Cookie("SyleToSignIn", "user"));
+            cookies.Add(new Uri(site.BaseUrl), new System.Net.Cookie("SyleToSignIn", "user"));
             Assert.Contains("Signed in", site.Get("Menu/Default.aspx", cookies).Body);
         }
 
