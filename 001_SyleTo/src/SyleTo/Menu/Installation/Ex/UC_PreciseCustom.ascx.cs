@@ -53,8 +53,8 @@ namespace SyleTo.Menu.Installation.Ex
                     PL.PrintASPXPath = ApplicationPath + "/Ex/Print.aspx";
                     PH_Print_Version_Link.Controls.Add(PL);
                 }
-                // Built in code instead of declared, so BasePage and ID are set by hand and
-                // neither menu is added to a placeholder here.
+                // Built in code instead of declared, so BasePage and ID are set by hand and both
+                // menus are added to PH_mnu after PreciseCustom.html below.
                 m1 = new DorroTia();
                 m1.BasePage = Page;
                 m1.ID = "m1";
@@ -82,6 +82,8 @@ namespace SyleTo.Menu.Installation.Ex
                 // from a folder that is a sibling of Structures.
                 üç_Str = Main.ReadFromTextFile(HttpContext.Current.Request.MapPath("../Structures/PreciseCustom.html"));
                 PH_mnu.Controls.Add(new LiteralControl(üç_Str));
+                PH_mnu.Controls.Add(m1);
+                PH_mnu.Controls.Add(m2);
 
                 // Each samples block copies its menu's URLs so the shown code matches the rendered
                 // menu.

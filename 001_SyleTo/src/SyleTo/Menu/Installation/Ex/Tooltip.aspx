@@ -1,0 +1,9 @@
+<%@ Page Language="c#" Inherits="SyleTo.Menu.Installation.Ex.ASPX_Tooltip" %>
+<html>
+<head><title>Tooltip</title></head>
+<body>
+<form id="Form1" runat="server">
+<asp:PlaceHolder ID="PH_Main" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,10 @@
+<%@ Control Language="c#" Inherits="SyleTo.Menu.Installation.Ex.UC_Orientation" %>
+<%@ Register TagPrefix="cc1" Namespace="SyleTo.WebControls" Assembly="SyleToWebControls" %>
+<asp:PlaceHolder ID="PH_Print_Version_Link" runat="server" />
+<h2>Orientation</h2>
+<p>The same structure as a horizontal and as a vertical menu.</p>
+<cc1:DorroTia ID="m1" runat="server" />
+<br>
+<cc1:DorroTia ID="m2" runat="server" />
+<br>
+<asp:PlaceHolder ID="PH_ExampleCodes" runat="server" />
