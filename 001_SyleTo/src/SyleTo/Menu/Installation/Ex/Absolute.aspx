@@ -1,4 +1,4 @@
-<%@ Page Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Ex.ASPX_Absolute" %>
+<%@ Page Language="c#" Inherits="SyleTo.Menu.Installation.Ex.ASPX_Absolute" %>
 <html>
 <head><title>Absolute Position</title></head>
 <body>

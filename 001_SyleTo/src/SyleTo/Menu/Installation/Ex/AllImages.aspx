@@ -1,4 +1,4 @@
-<%@ Page Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Ex.ASPX_AllImages" %>
+<%@ Page Language="c#" Inherits="SyleTo.Menu.Installation.Ex.ASPX_AllImages" %>
 <html>
 <head><title>All Images</title></head>
 <body>

@@ -1,4 +1,4 @@
-<%@ Page Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Ex.ASPX_Applications" %>
+<%@ Page Language="c#" Inherits="SyleTo.Menu.Installation.Ex.ASPX_Applications" %>
 <html>
 <head><title>Applications</title></head>
 <body>

@@ -1,4 +1,4 @@
-<%@ Page Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Ex.ASPX_BgImage" %>
+<%@ Page Language="c#" Inherits="SyleTo.Menu.Installation.Ex.ASPX_BgImage" %>
 <html>
 <head><title>Background Images</title></head>
 <body>

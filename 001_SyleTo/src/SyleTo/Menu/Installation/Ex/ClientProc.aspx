@@ -1,4 +1,4 @@
-<%@ Page Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Ex.ASPX_ClientProc" %>
+<%@ Page Language="c#" Inherits="SyleTo.Menu.Installation.Ex.ASPX_ClientProc" %>
 <html>
 <head><title>Client-Side Procedure</title></head>
 <body>

@@ -1,4 +1,4 @@
-<%@ Page Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.ASPX_Print" %>
+<%@ Page Language="c#" Inherits="SyleTo.Menu.Installation.ASPX_Print" %>
 <!DOCTYPE html>
 <html>
 <head><title>Print version</title></head>

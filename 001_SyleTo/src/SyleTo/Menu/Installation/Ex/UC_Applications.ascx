@@ -1,4 +1,4 @@
-<%@ Control Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Ex.UC_Applications" %>
+<%@ Control Language="c#" Inherits="SyleTo.Menu.Installation.Ex.UC_Applications" %>
 <asp:PlaceHolder ID="PH_Print_Version_Link" runat="server" />
 <h2>Applications</h2>
 <p>The menu serves any ASP.NET web application: the main navigation of a site, the command bar of an

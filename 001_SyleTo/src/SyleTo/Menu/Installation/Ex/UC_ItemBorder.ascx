@@ -1,4 +1,4 @@
-<%@ Control Language="c#" AutoEventWireup="false" Inherits="SyleTo.Menu.Installation.Ex.UC_ItemBorder" %>
+<%@ Control Language="c#" Inherits="SyleTo.Menu.Installation.Ex.UC_ItemBorder" %>
 <%@ Register TagPrefix="cc1" Namespace="SyleTo.WebControls" Assembly="SyleToWebControls" %>
 <asp:PlaceHolder ID="PH_Print_Version_Link" runat="server" />
 <h2>Item Border</h2>
