@@ -48,6 +48,16 @@ namespace SiteTests
         }
 
         [Fact]
+        public void ExampleMenuRunsBesideTheHostsMenuScript()
+        {
+            IWebDriver browser = site.Browser;
+            browser.Navigate().GoToUrl(site.BaseUrl + "Menu/Ex/Shadow.aspx");
+            Assert.Throws<NoAlertPresentException>(() => browser.SwitchTo().Alert());
+            Assert.DoesNotContain("background-color:#DDDDDD", browser.PageSource);
+            Assert.Contains("/Menu/Styles/Ex_Shadow.CSS", browser.PageSource);
+        }
+
+        [Fact]
         public void SignedInFrameShowsTheAccountBox()
         {
             var cookies = new CookieContainer();
