@@ -40,7 +40,7 @@ namespace SyleTo.Menu.Installation.Support
                 // Initialises Main lazily if no earlier control has done so on this request.
                 if (Main.ApplicationPath == "") Main.Init();
                 ApplicationPath = Main.ApplicationPath;
-                // Empty unless the hosting page set it, and then no link is added.
+                // The host page sets the parameter; without it no print link is added.
                 if (PrintVersionLinkParameter != "")
                 {
                     UC_PrintVersionLink PL = (UC_PrintVersionLink)this.LoadControl(ApplicationPath + "/Common/UC_PrintVersionLink.ascx");
