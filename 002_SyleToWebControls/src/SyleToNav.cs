@@ -1,11 +1,11 @@
 using System;
 using System.ComponentModel;
-using System.IO;
 using System.Text;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
+using SyleTo.WebControls.Common;
 
 namespace SyleTo.WebControls
 {
@@ -64,11 +64,10 @@ namespace SyleTo.WebControls
             Page.RegisterClientScriptBlock("SyleToNavCSS", "\r\n<link rel=\"stylesheet\" type=\"text/css\" href=\"" + SkinFolderURL + _SkinCSSFileName + "\">\r\n");
             if (ClientScriptSource != ClientScriptSourceValues.File)
             {
-                Stream stream = typeof(SyleToNav).Assembly.GetManifestResourceStream("SyleTo.WebControls." + _JSFile);
-                using (StreamReader reader = new StreamReader(stream))
-                {
-                    Page.RegisterClientScriptBlock("SyleToNavJS", "\r\n<script type=\"text/javascript\">\r\n" + reader.ReadToEnd() + "\r\n</script>\r\n");
-                }
+                Resource script = new Resource();
+                script.DefaultNamespace = "SyleTo.WebControls";
+                script.ResourceName = _JSFile;
+                Page.RegisterClientScriptBlock("SyleToNavJS", "\r\n<script type=\"text/javascript\">\r\n" + script.GetTxtResource() + "\r\n</script>\r\n");
             }
         }
 
