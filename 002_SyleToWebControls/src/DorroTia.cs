@@ -960,6 +960,7 @@ namespace SyleTo.WebControls
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
             // This block defines phf. The form check in PassStyle reads it to tell whether the
             // page has a server-side form.
             if (WarningsEnabled && !BasePage.IsClientScriptBlockRegistered("ScToChFrm"))
@@ -1442,7 +1443,7 @@ namespace SyleTo.WebControls
             }
             catch
             {
-                myMessagesHeap.Add("1008");
+                myMessagesHeap.Add("ER:1008");
             }
             return xml;
         }
@@ -1530,6 +1531,7 @@ namespace SyleTo.WebControls
                 imageSepHeightColl = new SortedList();
                 tooltipColl = new SortedList();
                 imagesAllColl = new SortedList();
+                _noscript = "";
                 // The walk starts at the children of the root element, so those are level 1.
                 XmlNodeList childNodes = _XmlMenuData.DocumentElement.ChildNodes;
                 Compressor(childNodes, 1);
@@ -1774,8 +1776,10 @@ namespace SyleTo.WebControls
             if (url.ToLower().IndexOf("http://") == 0 || url.ToLower().IndexOf("https://") == 0)
             {
                 stream = CheckReqTO(url);
-                StreamReader reader = new StreamReader(stream);
-                return reader.ReadToEnd();
+                using (StreamReader reader = new StreamReader(stream))
+                {
+                    return reader.ReadToEnd();
+                }
             }
             return GoTarg(HttpContext.Current.Request.MapPath(url));
         }
@@ -1789,7 +1793,7 @@ namespace SyleTo.WebControls
                 {
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                     request.Timeout = URLOperationsTimeout;
-                    request.GetResponse();
+                    request.GetResponse().Close();
                     return true;
                 }
                 catch
@@ -1917,15 +1921,14 @@ namespace SyleTo.WebControls
             if ((url.ToLower().IndexOf("http://") == 0) || (url.ToLower().IndexOf("https://") == 0))
             {
                 stream = CheckReqTO(url);
-                image = System.Drawing.Image.FromStream(stream);
+                using (stream) image = System.Drawing.Image.FromStream(stream);
             }
             else
             {
                 // Local images are opened read-only with shared read, so other readers are not
                 // blocked. "~" has already been replaced by the caller.
                 stream = new FileStream(HttpContext.Current.Request.MapPath(url), FileMode.Open, FileAccess.Read, FileShare.Read);
-                image = System.Drawing.Image.FromStream(stream);
-                stream.Close();
+                using (stream) image = System.Drawing.Image.FromStream(stream);
             }
             try
             {
@@ -1938,6 +1941,10 @@ namespace SyleTo.WebControls
             {
                 _ArrowWidth = 16;
                 _ArrowHeight = 16;
+            }
+            finally
+            {
+                image.Dispose();
             }
         }
 

@@ -37,6 +37,12 @@ void Page_Load(object sender, EventArgs e)
         m1.TransitionEffect = SyleTo.WebControls.DorroTia.TransitionEffectValues.Fade;
         m1.zIndex = 300;
     }
+    if (Request.QueryString[""i""] != null)
+    {
+        m1.ImagesFolderURL = Request.QueryString[""i""];
+        m1.ArrowFileName = ""Arr.gif"";
+        m1.ArrowOverFileName = ""Arr.gif"";
+    }
     m1.OnItemClick += delegate(object o, SyleTo.WebControls.MenuEventArgs a) { L.Text = ""Clicked "" + a.ItemID; };
 }
 </script>
@@ -82,6 +88,13 @@ void Page_Load(object sender, EventArgs e)
             string body = site.Get("ControlTest.aspx?f=/Missing.xml").Body;
             Assert.Matches("<b>ER:0006</b>[^<]*: /Missing.xml<br>", body);
             Assert.DoesNotContain("dmMenu\"", body);
+        }
+
+        [Fact]
+        public void RemoteArrowImagesGiveBackTheirConnections()
+        {
+            for (int i = 0; i < 4; i++)
+                Assert.DoesNotContain("ER:", site.Get("ControlTest.aspx?i=" + Uri.EscapeDataString(site.BaseUrl + "Images/")).Body);
         }
 
         [Fact]

@@ -31,6 +31,7 @@ namespace SyleTo.WebControls.Common
             { "ER:1005", "The client script resource cannot be loaded" },
             { "ER:1006", "The CSS style cannot be processed" },
             { "ER:1007", "The menu structure cannot be transformed" },
+            { "ER:1008", "The menu structure cannot be prepared for the transform" },
             { "ER:1014", "The default CSS style resource cannot be loaded" },
             { "ER:1015", "The menu ID cannot be hashed" }
         };

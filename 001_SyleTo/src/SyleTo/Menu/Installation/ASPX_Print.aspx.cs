@@ -38,7 +38,7 @@ namespace SyleTo.Menu.Installation
 			PH_Main.Controls.Add(UC);
 			
 		}
-		catch{}
+		catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 		
 		public string ApplicationPath

@@ -130,7 +130,7 @@ namespace SyleTo.Menu.Installation
 			}
 			catch
 			{
-				return;
+				// a file without a highlight format, or a path that cannot be mapped: no data
 			}
 
 			PH_Main.Controls.Clear();
@@ -231,13 +231,12 @@ namespace SyleTo.Menu.Installation
 			if(ImgURL.ToLower().IndexOf("http://")==0 || ImgURL.ToLower().IndexOf("https://")==0)
 			{
 				st = GetStreamFromURL(ImgURL);
-				image = System.Drawing.Image.FromStream(st);			
+				using(st) image = System.Drawing.Image.FromStream(st);
 			}
 			else
 			{
 				st = new System.IO.FileStream(System.Web.HttpContext.Current.Request.MapPath(ImgURL), System.IO.FileMode.Open,System.IO.FileAccess.Read, System.IO.FileShare.Read);
-				image = System.Drawing.Image.FromStream(st);
-				st.Close();
+				using(st) image = System.Drawing.Image.FromStream(st);
 			}
 
 			try
@@ -249,6 +248,10 @@ namespace SyleTo.Menu.Installation
 			{
 				Width	= 18;
 				Height	= 18;
+			}
+			finally
+			{
+				image.Dispose();
 			}
 		}
 

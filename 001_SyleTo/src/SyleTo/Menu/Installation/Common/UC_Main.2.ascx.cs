@@ -40,8 +40,8 @@ namespace SyleTo.Menu.Installation.Common
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-		  // Any exception ends the load silently. Steps after the failing one never run, so later
-		  // menus keep whatever the markup gave them.
+		  // Any exception ends the load and is raised again as an error report. Steps after the
+		  // failing one never run.
 		  try{
             // --- INITIALIZE APPLICATION PATH ---------------------
             if (Main.ApplicationPath == "") Main.Init();
@@ -97,8 +97,7 @@ namespace SyleTo.Menu.Installation.Common
 				  // --- LOGGED IN INFO ------------------
 				  Assembly   AccAss;
 				  // The account type is found by name at run time. If the assembly, the type or
-				  // its members are absent, the exception skips the account area and the nav path
-				  // setup below.
+				  // its members are absent, the load ends there with an error report.
 				  AccAss = Assembly.Load("SyleTo");
 				  object Acc = AccAss.CreateInstance("SyleTo.WebSite.Account.Account");
 				  Type AccType = Acc.GetType();
@@ -173,7 +172,7 @@ namespace SyleTo.Menu.Installation.Common
                 nv3.SkinFolderURL = "../Skins/SideMenu/";
             }
 
-		  }catch{}// end of Page_Load()
+		  }catch(Exception ex){SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");}// end of Page_Load()
 		}// end of Page_Load()
 
 		// ---------------------------------------------------------

@@ -34,8 +34,9 @@ namespace SyleTo.Menu.Installation.Ex
                 üç_Main.PH_MainData.Controls.Add(üç_UC);
                 PH_Main.Controls.Add(üç_Main);
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 

@@ -40,7 +40,7 @@ namespace SyleTo.Menu.Installation.Ex
 			// Both the frame and the example enter the page in this one step.
 			PH_Main.Controls.Add(MB);
 		}
-		catch{}
+		catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 		private string UC_PATH = "Ex/UC_ClientProc.ascx";

@@ -40,7 +40,7 @@ namespace SyleTo.Menu.Installation.Ex
 			// then runs before the example's.
 			PH_Main.Controls.Add(MB);
 		}
-		catch{}
+		catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 		private string UC_PATH = "Ex/UC_DynPopulat.ascx";

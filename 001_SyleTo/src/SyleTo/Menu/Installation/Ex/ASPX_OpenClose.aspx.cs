@@ -38,9 +38,9 @@ namespace SyleTo.Menu.Installation.Ex
 
 				PH_Main.Controls.Add(m);
 			}
-			catch
+			catch (Exception ex)
 			{
-			
+				SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
 			}
 		}
 

@@ -40,7 +40,7 @@ namespace SyleTo.Menu.Installation.Ex
 			
 			PH_Main.Controls.Add(MB);
 		}
-		catch{}
+		catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 		/// <summary>

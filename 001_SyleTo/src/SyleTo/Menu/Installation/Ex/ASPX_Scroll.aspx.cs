@@ -41,7 +41,7 @@ namespace SyleTo.Menu.Installation.Ex
 			
 			PH_Main.Controls.Add(MB);
 		}
-		catch{}
+		catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 		private string UC_PATH = "Ex/UC_Scroll.ascx";

@@ -93,8 +93,9 @@ namespace SyleTo.Menu.Installation.Ex
 				// 
 
 			}
-			catch
+			catch (Exception ex)
 			{
+				SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
 			}
 		}
 

@@ -60,8 +60,9 @@ namespace SyleTo.Menu.Installation.Ex
                     PH_AdSense.Controls.Add(AS);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 

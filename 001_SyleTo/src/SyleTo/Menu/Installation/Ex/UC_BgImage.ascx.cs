@@ -113,8 +113,9 @@ namespace SyleTo.Menu.Installation.Ex
 				PH_ExampleCodes.Controls.Add(ucCSV);
 				// 
 			}
-			catch
+			catch (Exception ex)
 			{
+				SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
 			}
 		}
 

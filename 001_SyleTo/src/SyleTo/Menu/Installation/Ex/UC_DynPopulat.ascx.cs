@@ -45,7 +45,7 @@ namespace SyleTo.Menu.Installation.Ex
 			// === XML STRUCTURE DOCUMENT ======================
 			XmlDocument xdoc = new XmlDocument();
 			// Three levels: Item 2 holds 2_1 and 2_2, and 2_2 holds two more. Malformed markup
-			// makes LoadXml throw, which ends the load silently before any code links are added.
+			// makes LoadXml throw, which ends the load with an error report before any code links are added.
 			xdoc.LoadXml("<menu>\r\n"+
 							"\t\t\t\t\t\t<item title=\"Item 1\"/>\r\n"+
 							"\t\t\t\t\t\t<item title=\"Item 2\">\r\n"+
@@ -74,7 +74,7 @@ namespace SyleTo.Menu.Installation.Ex
 			EC.CodesFileName = "Ex_DynPopulat";
 			PH_ExampleCodes.Controls.Add(EC);
 
-		  }catch{}// end of Page_Load()
+		  }catch(Exception ex){SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");}// end of Page_Load()
 		}// end of Page_Load()
 
 		#region Web Form Designer generated code

@@ -88,8 +88,9 @@ namespace SyleTo.Menu.Installation.Ex
                 // The second samples block goes into its own placeholder.
                 PH_ExampleCodes2.Controls.Add(CSV);
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 

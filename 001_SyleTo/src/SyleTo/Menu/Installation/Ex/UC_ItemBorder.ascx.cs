@@ -111,7 +111,7 @@ namespace SyleTo.Menu.Installation.Ex
                 m_UC_CodeSamples_V.CodesFileName = "Ex_ItemBorderV";
                 PH_ExampleCodes.Controls.Add(m_UC_CodeSamples_V);
             }
-            catch { ; }
+            catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
         }
 
         #region Web Form Designer generated code

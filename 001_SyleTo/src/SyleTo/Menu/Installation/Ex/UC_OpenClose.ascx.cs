@@ -33,8 +33,7 @@ namespace SyleTo.Menu.Installation.Ex
 		
 
 		/// <summary>
-		/// Builds the panel on each load, and any exception leaves whatever was added before it in
-		/// place.
+		/// Builds the panel on each load, and any exception is raised again as an error report.
 		/// </summary>
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -84,7 +83,7 @@ namespace SyleTo.Menu.Installation.Ex
 				
 				PH_ExampleCodes.Controls.Add(UC_CS);
 			}
-			catch{}
+			catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 

@@ -94,7 +94,7 @@ namespace SyleTo.Menu.Installation.Ex
 				
 
 			}
-			catch{}
+			catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 		#region Web Form Designer generated code

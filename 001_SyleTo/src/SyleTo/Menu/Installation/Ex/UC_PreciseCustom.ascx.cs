@@ -109,8 +109,9 @@ namespace SyleTo.Menu.Installation.Ex
                 üç_CSV.CodesFileName = "Ex_PreciseCustomV";
                 PH_ExampleCodes.Controls.Add(üç_CSV);
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 

@@ -66,8 +66,9 @@ namespace SyleTo.Menu.Installation.Ex
                 üç_CSH.CodesFileName = "Ex_ServerProc";
                 PH_ExampleCodes.Controls.Add(üç_CSH);
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 

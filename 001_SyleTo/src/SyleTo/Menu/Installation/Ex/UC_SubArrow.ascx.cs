@@ -64,7 +64,7 @@ namespace SyleTo.Menu.Installation.Ex
 			EC.CodesFileName = "Ex_SubArrow";
 			PH_ExampleCodes.Controls.Add(EC);
 
-		  }catch{}// end of Page_Load()
+		  }catch(Exception ex){SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");}// end of Page_Load()
 		}// end of Page_Load()
 
 		#region Web Form Designer generated code

@@ -78,8 +78,8 @@ namespace SyleTo.Menu.Installation.Ex
 				{
 					strEffect = "Barn";
 				}
-        				// The name must match an effect exactly, including case. Otherwise the
-        				// conversion throws and m1 keeps its current effect.
+        				// The name is matched whatever its case. An unknown name throws, and m1
+        				// keeps its current effect.
         				m1.TransitionEffect = (DorroTia.TransitionEffectValues) StringToEnum(typeof(DorroTia.TransitionEffectValues),strEffect);
 			} catch {}
 
@@ -123,17 +123,17 @@ namespace SyleTo.Menu.Installation.Ex
 
 			PH_ExampleCodes.Controls.Add(UCExampleCodes);
 		}
-		catch{}
+		catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 		/// <summary>
-		/// Returns the enum constant whose field name equals Value exactly. Any other text throws,
-		/// for example "barn" for Barn.
+		/// Returns the enum constant whose field name equals Value in any case, for example Barn for
+		/// "barn". Any other text throws.
 		/// </summary>
 		private object StringToEnum(Type t, string Value)
 		{
 			// t - Enum Type, Value - The string
 			foreach (System.Reflection.FieldInfo fi in t.GetFields())
-				if (fi.Name == Value)
+				if (fi.Name.ToLower() == Value.ToLower())
 					return fi.GetValue(null);
 			throw new Exception(string.Format("Can't convert {0} to {1}", Value, t.ToString()));
 		}

@@ -87,7 +87,7 @@ namespace SyleTo.Menu.Installation.Ex
                 m_UC_CodeSamples.CodesFileName = "Ex_Default";
                 PH_ExampleCodes.Controls.Add(m_UC_CodeSamples);
             }
-            catch { ; }
+            catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
         }
 
         #region Web Form Designer generated code

@@ -38,8 +38,9 @@ namespace SyleTo.Menu.Installation.Info
                 üç_Main.PH_MainData.Controls.Add(üç_UC);
                 PH_Main.Controls.Add(üç_Main);
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 

@@ -57,8 +57,9 @@ namespace SyleTo.Menu.Installation.Info
 
 				PH_Main.Controls.Add(ucM);
 			}
-			catch
+			catch (Exception ex)
 			{
+				SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
 			}
 		}
 	}

@@ -40,7 +40,7 @@ namespace SyleTo.Menu.Installation.Info
                 // Addition Web User Control: Master to Placeholder: PH_Main
                 PH_Main.Controls.Add(m_UC_Master);
             }
-            catch { ; }
+            catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
         }
 
         #region Web Form Designer generated code

@@ -67,7 +67,7 @@ namespace SyleTo.Menu.Installation.Info
                     PH_Print_Version_Link.Controls.Add(m_UC_PrintVersionLink);
                 }
             }
-            catch { ; }
+            catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
         }
 
         #region Web Form Designer generated code

@@ -82,7 +82,7 @@ namespace SyleTo.Menu.Installation.Info
                     PH_AdSense.Controls.Add(m_UC_AdSense);
                 }
             }
-            catch { ; }
+            catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
         }
 
         #region Web Form Designer generated code

@@ -25,7 +25,7 @@ namespace SyleTo.Menu.Installation.Info
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-		  // Any exception ends the load silently and skips the remaining parts.
+		  // Any exception skips the remaining parts and is raised again as an error report.
 		  try{
             // --- INITIALIZE APPLICATION PATH ---------------------
             if (Main.ApplicationPath == "") Main.Init();
@@ -51,7 +51,7 @@ namespace SyleTo.Menu.Installation.Info
 				  PH_AdSense.Controls.Add(AS);
 			}
 
-		  }catch{}// end of Page_Load()
+		  }catch(Exception ex){SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");}// end of Page_Load()
 		}// end of Page_Load()
 
 		#region Web Form Designer generated code

@@ -69,8 +69,9 @@ using SyleTo.Menu.Installation.Common;
 					PH_AdSense.Controls.Add(ucAS);	
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
 			}
 		}
 

@@ -50,8 +50,9 @@ namespace SyleTo.Menu.Installation.Info
                     PH_Print_Version_Link.Controls.Add(PL);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 

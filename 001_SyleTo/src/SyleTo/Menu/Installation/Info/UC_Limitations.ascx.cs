@@ -30,7 +30,7 @@ namespace SyleTo.Menu.Installation.Info
 		
 
 		/// <summary>
-		/// Any exception is swallowed, so a failed link load simply leaves the link out.
+		/// Any exception, such as a failed link load, is raised again as an error report.
 		/// </summary>
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -54,7 +54,7 @@ namespace SyleTo.Menu.Installation.Info
 				}
 			
 			}
-			catch{}
+			catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 
 		}
 

@@ -57,7 +57,7 @@ namespace SyleTo.Menu.Installation.Info
 			}
 			
 		}
-		catch{}
+		catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 

@@ -36,7 +36,7 @@ namespace SyleTo.Menu.Installation.Ref
 				UC_M.PH_MainData.Controls.Add(UC);
 				PH_Main.Controls.Add(UC_M);
 			}
-			catch{}
+			catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 
 		}
 

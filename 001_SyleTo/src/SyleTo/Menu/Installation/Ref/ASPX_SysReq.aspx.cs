@@ -35,7 +35,7 @@ namespace SyleTo.Menu.Installation.Ref
 				// === MAIN PAGE ==================================
 				PH_Main.Controls.Add(UM);
 			}
-			catch{}
+			catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 		#region Web Form Designer generated code

@@ -62,7 +62,7 @@ namespace SyleTo.Menu.Installation.Ref
 				}
 
 			}
-			catch{}
+			catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 

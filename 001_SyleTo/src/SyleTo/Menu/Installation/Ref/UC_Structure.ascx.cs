@@ -56,8 +56,9 @@ namespace SyleTo.Menu.Installation.Ref
                     PH_AdSense.Controls.Add(AS);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 

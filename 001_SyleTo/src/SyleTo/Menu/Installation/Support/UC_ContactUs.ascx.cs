@@ -61,7 +61,7 @@ namespace SyleTo.Menu.Installation.Support
 				}
 
 			}
-			catch{}
+			catch (Exception ex) { SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), ""); }
 		}
 
 		#region Web Form Designer generated code

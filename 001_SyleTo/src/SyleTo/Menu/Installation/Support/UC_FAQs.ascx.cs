@@ -49,8 +49,9 @@ namespace SyleTo.Menu.Installation.Support
                     PH_Print_Version_Link.Controls.Add(PL);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                SyleTo.Menu.Installation.Error.RaiseError(ex, System.Reflection.MethodBase.GetCurrentMethod(), "");
             }
         }
 
