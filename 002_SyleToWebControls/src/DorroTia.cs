@@ -114,7 +114,7 @@ namespace SyleTo.WebControls
         public DorroTia()
         {
             // If the main template resource cannot be loaded, ER:1004 is recorded and the XML
-            // documents are left null. DoWait checks for ER:1004 first, so they are never used in
+            // documents are left null. RenderMenu checks for ER:1004 first, so they are never used in
             // that case.
             try
             {
@@ -711,12 +711,12 @@ namespace SyleTo.WebControls
             string buffer = "";
             try
             {
-                buffer = DoWait();
+                buffer = RenderMenu();
             }
             catch (Exception ex)
             {
                 myMessagesHeap.Add("ER:0013", ex.Message);
-                buffer = DrawMenu();
+                buffer = DrawMessageBox();
             }
             output.Write(buffer);
         }
@@ -732,31 +732,31 @@ namespace SyleTo.WebControls
                 {
                     CSSClassesPrefix = "";
                 }
-                buffer = DoWait();
+                buffer = RenderMenu();
             }
             catch (Exception ex)
             {
                 myMessagesHeap.Add("ER:0013", ex.Message);
-                buffer = DrawMenu();
+                buffer = DrawMessageBox();
             }
             return buffer;
         }
 
-        private string DoWait()
+        private string RenderMenu()
         {
             // The constructor's resource failure is kept across renders. Every later message is
             // cleared here, so each render starts clean.
             string buffer = "";
             if (myMessagesHeap.Exists("ER:1004"))
             {
-                return DrawMenu();
+                return DrawMessageBox();
             }
             myMessagesHeap.ClearCollection();
             // At design time only an information box is drawn, and no files or URLs are read.
-            if (IsDisplayed())
+            if (IsDesignMode())
             {
                 myMessagesHeap.Add("INF:0001");
-                return DrawMenu();
+                return DrawMessageBox();
             }
 
             _ApplicationPath = HttpContext.Current.Request.ApplicationPath;
@@ -768,7 +768,7 @@ namespace SyleTo.WebControls
             BoostMe();
             if (myMessagesHeap.Count > 0)
             {
-                return DrawMenu();
+                return DrawMessageBox();
             }
             try
             {
@@ -781,7 +781,7 @@ namespace SyleTo.WebControls
             catch
             {
                 myMessagesHeap.Add("ER:1002");
-                return DrawMenu();
+                return DrawMessageBox();
             }
             // Each step below returns early with an error box on failure. After the style and
             // arrow checks, though, errors pile up and are shown together.
@@ -792,12 +792,12 @@ namespace SyleTo.WebControls
                 if (MenuID == null || MenuID == "")
                 {
                     myMessagesHeap.Add("ER:0012");
-                    return DrawMenu();
+                    return DrawMessageBox();
                 }
                 if (BasePage == null)
                 {
                     myMessagesHeap.Add("ER:0014");
-                    return DrawMenu();
+                    return DrawMessageBox();
                 }
                 try
                 {
@@ -806,17 +806,17 @@ namespace SyleTo.WebControls
                 catch
                 {
                     myMessagesHeap.Add("ER:1015");
-                    return DrawMenu();
+                    return DrawMessageBox();
                 }
                 CSSClassesPrefix = DefClsPref(CSSClassesPrefix);
                 try
                 {
-                    buffer += PassStyle();
+                    buffer += GetSharedScript();
                 }
                 catch
                 {
                     myMessagesHeap.Add("ER:1005");
-                    return DrawMenu();
+                    return DrawMessageBox();
                 }
                 if (ArrowFileName != "")
                 {
@@ -846,14 +846,14 @@ namespace SyleTo.WebControls
                 }
                 // The size of the arrow image goes into the markup. It is reset when no arrow is
                 // set, so the text arrow is used.
-                if (ArrowFileName == "" && ArrowOverFileName == "" && !IsDisplayed())
+                if (ArrowFileName == "" && ArrowOverFileName == "" && !IsDesignMode())
                 {
                     _ArrowWidth = 0;
                     _ArrowHeight = 0;
                 }
-                buffer += SetUserNod();
+                buffer += GetStyleBlock();
 
-                string temp = PutErr();
+                string temp = GetMenuMarkup();
                 // The transformed output may contain this marker. The part before it is written
                 // inline. The part after it goes into the startup script, after the placeholder
                 // div. The split happens only when the marker is after position 0. If it is
@@ -891,7 +891,7 @@ namespace SyleTo.WebControls
                 }
                 if (myMessagesHeap.Count > 0)
                 {
-                    buffer += DrawMenu();
+                    buffer += DrawMessageBox();
                 }
                 else
                 {
@@ -903,27 +903,27 @@ namespace SyleTo.WebControls
                         if (ClientScriptSource != ClientScriptSourceValues.GeneratedByComponent)
                         {
                             myMessagesHeap.Add("ER:0015", "&quot;ClientScriptSource&quot;");
-                            return DrawMenu();
+                            return DrawMessageBox();
                         }
                         if (CSSSource != CSSSourceValues.RemoteURL)
                         {
                             myMessagesHeap.Add("ER:0015", "&quot;CSSSource&quot;");
-                            return DrawMenu();
+                            return DrawMessageBox();
                         }
                         if (OutputHeader != def_OutputHeader)
                         {
                             myMessagesHeap.Add("ER:0015", "&quot;OutputHeader&quot;");
-                            return DrawMenu();
+                            return DrawMessageBox();
                         }
                         if (OutputFooter != "")
                         {
                             myMessagesHeap.Add("ER:0015", "&quot;OutputFooter&quot;");
-                            return DrawMenu();
+                            return DrawMessageBox();
                         }
                         if (SSLSecured)
                         {
                             myMessagesHeap.Add("ER:0015", "&quot;SSLSecured&quot;");
-                            return DrawMenu();
+                            return DrawMessageBox();
                         }
                     }
                     buffer += outerR;
@@ -961,7 +961,7 @@ namespace SyleTo.WebControls
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
-            // This block defines phf. The form check in PassStyle reads it to tell whether the
+            // This block defines phf. The form check in GetSharedScript reads it to tell whether the
             // page has a server-side form.
             if (WarningsEnabled && !BasePage.IsClientScriptBlockRegistered("ScToChFrm"))
             {
@@ -974,7 +974,7 @@ namespace SyleTo.WebControls
         /// The shared client script is written only for the first menu on a page. The REG_KEY block
         /// marks that it has been done.
         /// </summary>
-        private string PassStyle()
+        private string GetSharedScript()
         {
             string str = "";
             string str2 = "REG_KEY";
@@ -989,7 +989,7 @@ namespace SyleTo.WebControls
             }
             if (!flag)
             {
-                str += UserData();
+                str += GetClientScript();
                 try
                 {
                     // This registers a placeholder comment as the marker. The real script goes
@@ -1008,7 +1008,7 @@ namespace SyleTo.WebControls
             return str;
         }
 
-        private string SetUserNod()
+        private string GetStyleBlock()
         {
             string str = "";
             // With the Page source the stylesheet is expected to be on the page already, so no
@@ -1048,20 +1048,20 @@ namespace SyleTo.WebControls
             }
             try
             {
-                // DisabNode has to run before SetDepth. It replaces the root marker and removes
-                // tabs, and SetDepth then normalises the lines before adding the prefix.
-                DisabNode(ref str);
-                SetDepth(ref str);
+                // CleanCss has to run before AddClassPrefix. It replaces the root marker and removes
+                // tabs, and AddClassPrefix then normalises the lines before adding the prefix.
+                CleanCss(ref str);
+                AddClassPrefix(ref str);
             }
             catch
             {
                 myMessagesHeap.Add("ER:1006");
             }
-            AddTag(ref str);
+            WrapInStyleTag(ref str);
             return str;
         }
 
-        private void SetDepth(ref string css)
+        private void AddClassPrefix(ref string css)
         {
             string pattern = css;
             pattern = Regex.Replace(pattern, @"(/\*)([^/]|([^\*]/))*\*/", "");
@@ -1079,26 +1079,26 @@ namespace SyleTo.WebControls
             css = pattern;
         }
 
-        private void DisabNode(ref string css)
+        private void CleanCss(ref string css)
         {
             string pattern = css;
             pattern = Regex.Replace(pattern, @"(/\*)([^/]|([^\*]/))*\*/", "");
             pattern = Regex.Replace(pattern, "\r[\\s]*\n", "\r\n");
             pattern = Regex.Replace(pattern, @"\t", "");
             // "~" in the CSS, for example in image URLs, becomes the application path. This runs
-            // before SetDepth, which depends on the tabs already being gone.
+            // before AddClassPrefix, which depends on the tabs already being gone.
             pattern = Regex.Replace(pattern, @"~", _ApplicationPath);
             css = pattern;
         }
 
-        private void AddTag(ref string String)
+        private void WrapInStyleTag(ref string String)
         {
             string str = "\r\n<style type=\"text/css\">\r\n";
             string str2 = "\r\n</style>\r\n";
             String = str + String + str2;
         }
 
-        private string UserData()
+        private string GetClientScript()
         {
             string str = "";
             // With an external file, the page has to link the script itself.
@@ -1108,11 +1108,11 @@ namespace SyleTo.WebControls
             }
             myResource.ResourceName = _JSFile;
             str += myResource.GetTxtResource();
-            TransfMe(ref str);
+            WrapInScriptTag(ref str);
             return str;
         }
 
-        private void TransfMe(ref string String)
+        private void WrapInScriptTag(ref string String)
         {
             string str = "\r\n<script type=\"text/javascript\">\r\n<!--\r\n";
             string str2 = "\r\n-->\r\n</script>\r\n";
@@ -1124,7 +1124,7 @@ namespace SyleTo.WebControls
         /// several menus on one page do not clash. Optional values are written only when they
         /// differ from the client's assumed defaults.
         /// </summary>
-        private string OneUsr()
+        private string GetSettingsScript()
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("var " + MenuIDCRC + "L = new " + MenuIDCRC + "LCn()\r\n");
@@ -1331,19 +1331,19 @@ namespace SyleTo.WebControls
             }
             builder.Append("}\r\n");
             string s = builder.ToString();
-            TransfMe(ref s);
+            WrapInScriptTag(ref s);
             return s;
         }
 
-        private string PutErr()
+        private string GetMenuMarkup()
         {
             string str = "";
             RedirToRoot();
             if (myMessagesHeap.Count <= 0)
             {
-                // SetLevel fills the collections that OneUsr reads, so it has to run first.
+                // SetLevel fills the collections that GetSettingsScript reads, so it has to run first.
                 SetLevel();
-                str += OneUsr();
+                str += GetSettingsScript();
                 // The encoded mode renders the root and up to three submenus. Otherwise the whole
                 // structure is transformed in one step.
                 if (myCharEncoder.IsCharEncoded)
@@ -1521,8 +1521,8 @@ namespace SyleTo.WebControls
             try
             {
                 // The lists are created anew on each pass so that values from an earlier render do
-                // not carry over. OneUsr expects tooltipColl and imagesAllColl to be set, so it
-                // has to run after this.
+                // not carry over. GetSettingsScript expects tooltipColl and imagesAllColl to be set,
+                // so it has to run after this.
                 iconWidthColl = new SortedList();
                 iconHeightColl = new SortedList();
                 imageWidthColl = new SortedList();
@@ -1815,7 +1815,7 @@ namespace SyleTo.WebControls
         /// The control counts as displayed at design time when it is sited in a designer that is in
         /// design mode.
         /// </summary>
-        private bool IsDisplayed()
+        private bool IsDesignMode()
         {
             bool flag = false;
             if (Site != null)
@@ -1825,7 +1825,7 @@ namespace SyleTo.WebControls
             return flag;
         }
 
-        private string DrawMenu()
+        private string DrawMessageBox()
         {
             string str = this.RetCRC2();
             str = str + "<br>";
