@@ -882,7 +882,7 @@ namespace SyleTo.WebControls
                     object[] parameters = new object[] { HttpContext.Current.Request.QueryString };
                     try
                     {
-                        DisabInst(BasePage, ServerSideProcedureName, parameters);
+                        InvokeMethod(BasePage, ServerSideProcedureName, parameters);
                     }
                     catch
                     {
@@ -1338,11 +1338,12 @@ namespace SyleTo.WebControls
         private string GetMenuMarkup()
         {
             string str = "";
-            RedirToRoot();
+            LoadStructure();
             if (myMessagesHeap.Count <= 0)
             {
-                // SetLevel fills the collections that GetSettingsScript reads, so it has to run first.
-                SetLevel();
+                // ReadStructure fills the collections that GetSettingsScript reads, so it has to run
+                // first.
+                ReadStructure();
                 str += GetSettingsScript();
                 // The encoded mode renders the root and up to three submenus. Otherwise the whole
                 // structure is transformed in one step.
@@ -1352,7 +1353,7 @@ namespace SyleTo.WebControls
                 }
                 else
                 {
-                    str += MakePatt(ref _XmlMenuData);
+                    str += TransformStructure(ref _XmlMenuData);
                 }
             }
             return str;
@@ -1363,7 +1364,7 @@ namespace SyleTo.WebControls
         /// transform, so the stylesheet reads them as data. The passed document is changed in
         /// place, so a supplied StructureXMLDocument gains these elements on each render.
         /// </summary>
-        private string MakePatt(ref XmlDocument XmlDoc)
+        private string TransformStructure(ref XmlDocument XmlDoc)
         {
             string xml = "";
             try
@@ -1436,7 +1437,7 @@ namespace SyleTo.WebControls
                 newChild = XmlDoc.CreateElement("SubMenusHeight");
                 newChild.InnerText = SubMenusHeight.Value.ToString();
                 documentElement.AppendChild(newChild);
-                xml = GetReport(XmlDoc, _MenuDataParser);
+                xml = ApplyStylesheet(XmlDoc, _MenuDataParser);
                 // The XML declaration written by the transform is removed, because the output is
                 // placed inside the page markup.
                 xml = Regex.Replace(xml, "<\\?xml[^>]*>", "");
@@ -1453,7 +1454,7 @@ namespace SyleTo.WebControls
         /// built-in default structure. A supplied document with no child nodes is reported as
         /// ER:0002.
         /// </summary>
-        private void RedirToRoot()
+        private void LoadStructure()
         {
             string str = "";
             if (StructureXMLDocument != null)
@@ -1479,7 +1480,7 @@ namespace SyleTo.WebControls
                     }
                     // The file text is cleaned up before parsing: comments, line breaks and tabs
                     // are removed, and ampersands are escaped.
-                    CrtNewLvl(ref str);
+                    CleanStructureXml(ref str);
                     try
                     {
                         _XmlMenuData.LoadXml(str);
@@ -1502,7 +1503,7 @@ namespace SyleTo.WebControls
             }
         }
 
-        private void CrtNewLvl(ref string xml)
+        private void CleanStructureXml(ref string xml)
         {
             string pattern = xml.Trim();
             // This removes XML comments, so commented-out items do not become nodes.
@@ -1516,7 +1517,7 @@ namespace SyleTo.WebControls
             xml = pattern;
         }
 
-        private void SetLevel()
+        private void ReadStructure()
         {
             try
             {
@@ -1534,7 +1535,7 @@ namespace SyleTo.WebControls
                 _noscript = "";
                 // The walk starts at the children of the root element, so those are level 1.
                 XmlNodeList childNodes = _XmlMenuData.DocumentElement.ChildNodes;
-                Compressor(childNodes, 1);
+                ReadNodes(childNodes, 1);
             }
             catch
             {
@@ -1542,7 +1543,7 @@ namespace SyleTo.WebControls
             }
         }
 
-        private void Compressor(XmlNodeList nodes, int level)
+        private void ReadNodes(XmlNodeList nodes, int level)
         {
             foreach (XmlNode node in nodes)
             {
@@ -1559,14 +1560,14 @@ namespace SyleTo.WebControls
                     // The counter goes up for every item, even one that already has an id.
                     // Generated ids therefore follow the item's position in document order,
                     // starting from 1 for this control instance. An explicit id can clash with a
-                    // generated one. SortedList.Add then throws on the duplicate key, and SetLevel
+                    // generated one. SortedList.Add then throws on the duplicate key, and ReadStructure
                     // reports ER:1003.
                     ItemID++;
                     string itemId = currentNode.Attributes.GetNamedItem("id").Value;
-                    CheckDepth("iconWidth", ref currentNode, ref iconWidthColl, ref level);
-                    CheckDepth("iconHeight", ref currentNode, ref iconHeightColl, ref level);
-                    CheckDepth("imageWidth", ref currentNode, ref imageWidthColl, ref level);
-                    CheckDepth("imageHeight", ref currentNode, ref imageHeightColl, ref level);
+                    InheritSize("iconWidth", ref currentNode, ref iconWidthColl, ref level);
+                    InheritSize("iconHeight", ref currentNode, ref iconHeightColl, ref level);
+                    InheritSize("imageWidth", ref currentNode, ref imageWidthColl, ref level);
+                    InheritSize("imageHeight", ref currentNode, ref imageHeightColl, ref level);
                     SqueezeData(itemId, ref currentNode);
                     string str2 = "";
                     XmlNode namedItem = currentNode.Attributes.GetNamedItem("tooltip");
@@ -1641,14 +1642,14 @@ namespace SyleTo.WebControls
                 // image sizes do not inherit from each other.
                 if (currentNode.Name == "separator")
                 {
-                    CheckDepth("imageWidth", ref currentNode, ref imageSepWidthColl, ref level);
-                    CheckDepth("imageHeight", ref currentNode, ref imageSepHeightColl, ref level);
+                    InheritSize("imageWidth", ref currentNode, ref imageSepWidthColl, ref level);
+                    InheritSize("imageHeight", ref currentNode, ref imageSepHeightColl, ref level);
                 }
                 // Recursion goes one level deeper for any node with children, not only for items,
                 // so levels count XML nesting depth.
                 if (node.HasChildNodes)
                 {
-                    Compressor(node.ChildNodes, level + 1);
+                    ReadNodes(node.ChildNodes, level + 1);
                 }
             }
         }
@@ -1660,7 +1661,7 @@ namespace SyleTo.WebControls
         /// gets iconWidth="16". Values stay in the list across sibling branches, so the last item
         /// seen at a level wins for all later nodes.
         /// </summary>
-        private void CheckDepth(string attributeName, ref XmlNode currentNode, ref SortedList Coll, ref int Level)
+        private void InheritSize(string attributeName, ref XmlNode currentNode, ref SortedList Coll, ref int Level)
         {
             XmlAttribute newAttribute = (XmlAttribute)currentNode.Attributes.GetNamedItem(attributeName);
             if (newAttribute != null)
@@ -1747,7 +1748,7 @@ namespace SyleTo.WebControls
             }
         }
 
-        private string GetReport(XmlDocument data, XmlDocument stylesheet)
+        private string ApplyStylesheet(XmlDocument data, XmlDocument stylesheet)
         {
             string str = "";
             XslTransform transform = new XslTransform();
@@ -1948,7 +1949,7 @@ namespace SyleTo.WebControls
             }
         }
 
-        private void DisabInst(object target, string methodName, object[] Param)
+        private void InvokeMethod(object target, string methodName, object[] Param)
         {
             System.Type type = target.GetType();
             // GetMethod finds only public methods. If there is no match, it returns null and
@@ -2121,7 +2122,7 @@ namespace SyleTo.WebControls
                         {
                             if (node.ChildNodes[i].Name == "item")
                             {
-                                // Every item must have an "id" attribute at this point. Compressor
+                                // Every item must have an "id" attribute at this point. ReadNodes
                                 // adds one where it is missing, and that step has to run before
                                 // this one.
                                 str2 = node.ChildNodes[i].Attributes.GetNamedItem("id").Value;
@@ -2162,7 +2163,7 @@ namespace SyleTo.WebControls
                     newChild.InnerText = subTab;
                     node.AppendChild(newChild);
                 }
-                str = MakePatt(ref document);
+                str = TransformStructure(ref document);
             }
             catch
             {

@@ -1,6 +1,6 @@
 <!-- Templates shared by MenuDataParser.xsl and MenuDataParserTrial.xsl (they stand for
-     $MainTemplate$ there). The settings that MakePatt appends to the root are read from the last
-     of each, as a supplied document gains a new set on every render. -->
+     $MainTemplate$ there). The settings that TransformStructure appends to the root are read from
+     the last of each, as a supplied document gains a new set on every render. -->
 <xsl:variable name="c" select="/*/IDCRC[last()]"/>
 <xsl:variable name="p" select="/*/CSSClassesPrefix[last()]"/>
 
