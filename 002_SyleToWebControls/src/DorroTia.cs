@@ -765,7 +765,7 @@ namespace SyleTo.WebControls
             {
                 _ApplicationPath = "";
             }
-            BoostMe();
+            FindBinPath();
             if (myMessagesHeap.Count > 0)
             {
                 return DrawMessageBox();
@@ -822,13 +822,13 @@ namespace SyleTo.WebControls
                 {
                     try
                     {
-                        InitCounter(ImagesFolderURL.Replace("~", _ApplicationPath) + ArrowFileName);
+                        ReadArrowSize(ImagesFolderURL.Replace("~", _ApplicationPath) + ArrowFileName);
                     }
                     catch
                     {
                         myMessagesHeap.Add("ER:0008", ImagesFolderURL + ArrowFileName);
                     }
-                    if (ArrowOverFileName != "" && !GetImage(ImagesFolderURL.Replace("~", _ApplicationPath) + ArrowOverFileName))
+                    if (ArrowOverFileName != "" && !ImageExists(ImagesFolderURL.Replace("~", _ApplicationPath) + ArrowOverFileName))
                     {
                         myMessagesHeap.Add("ER:0008", ImagesFolderURL + ArrowOverFileName);
                     }
@@ -837,7 +837,7 @@ namespace SyleTo.WebControls
                 {
                     try
                     {
-                        InitCounter(ImagesFolderURL.Replace("~", _ApplicationPath) + ArrowOverFileName);
+                        ReadArrowSize(ImagesFolderURL.Replace("~", _ApplicationPath) + ArrowOverFileName);
                     }
                     catch
                     {
@@ -934,7 +934,7 @@ namespace SyleTo.WebControls
                     }
                     if (WarningsEnabled)
                     {
-                        string str5 = RetCRC3();
+                        string str5 = GetVersionText();
                         string script = "\r\n<script type=\"text/javascript\">\r\n<!--\r\nfunction chjsfrmotp(){\r\ntry{\r\nvar ver=dm.Version;\r\nif(ver!=''&&ver!=null&&ver!=undefined&&ver!='Version " + str5 + "'){\r\nalert('Warning! DorroTia has not started properly! \\r\\nPlease use the JS file for DorroTia " + str5 + " \\r\\n(It can be downloaded from the www.vendor.example)');\r\n}\r\n}catch(e){alert('Warning! DorroTia has not started properly! \\r\\nPlease check the menu\\'s JS file is linked correctly to the page.');}\r\n};chjsfrmotp();\r\n-->\r\n</script>";
                         // The version check runs once per page, however many menus there are. It
                         // compares the loaded client script's version with this assembly's
@@ -953,8 +953,8 @@ namespace SyleTo.WebControls
                 }
             }
             // The header and footer wrap every output, including error boxes.
-            buffer = "\r\n" + ChkRefl(OutputHeader) + "\r\n" + buffer;
-            buffer = buffer + "\r\n" + ChkRefl(OutputFooter) + "\r\n";
+            buffer = "\r\n" + GetOutputText(OutputHeader) + "\r\n" + buffer;
+            buffer = buffer + "\r\n" + GetOutputText(OutputFooter) + "\r\n";
             return buffer;
         }
 
@@ -1037,7 +1037,7 @@ namespace SyleTo.WebControls
                 {
                     try
                     {
-                        str = HTTPMeth(CSSFileURL);
+                        str = ReadText(CSSFileURL);
                     }
                     catch
                     {
@@ -1401,7 +1401,7 @@ namespace SyleTo.WebControls
                 newChild = XmlDoc.CreateElement("SubMenuArrow");
                 if (str2 != "")
                 {
-                    // The arrow size comes from InitCounter. It is 0 by 0 if no arrow file was
+                    // The arrow size comes from ReadArrowSize. It is 0 by 0 if no arrow file was
                     // set. The alt text is empty.
                     newChild.InnerText = "<img src=\"" + ImagesFolderURL.Replace("~", _ApplicationPath) + str2 + "\" width=\"" + _ArrowWidth + "\" height=\"" + _ArrowHeight + "\" alt=\"\" />";
                 }
@@ -1471,7 +1471,7 @@ namespace SyleTo.WebControls
                 {
                     try
                     {
-                        str = HTTPMeth(StructureFileURL);
+                        str = ReadText(StructureFileURL);
                     }
                     catch
                     {
@@ -1697,7 +1697,7 @@ namespace SyleTo.WebControls
             }
         }
 
-        private void BoostMe()
+        private void FindBinPath()
         {
             string str = "";
             byte num = 0;
@@ -1770,22 +1770,22 @@ namespace SyleTo.WebControls
             return str;
         }
 
-        private string HTTPMeth(string url)
+        private string ReadText(string url)
         {
             string str = "";
             Stream stream = null;
             if (url.ToLower().IndexOf("http://") == 0 || url.ToLower().IndexOf("https://") == 0)
             {
-                stream = CheckReqTO(url);
+                stream = OpenUrl(url);
                 using (StreamReader reader = new StreamReader(stream))
                 {
                     return reader.ReadToEnd();
                 }
             }
-            return GoTarg(HttpContext.Current.Request.MapPath(url));
+            return ReadFile(HttpContext.Current.Request.MapPath(url));
         }
 
-        private bool GetImage(string url)
+        private bool ImageExists(string url)
         {
             string path = "";
             if ((url.ToLower().IndexOf("http://") == 0) || (url.ToLower().IndexOf("https://") == 0))
@@ -1828,7 +1828,7 @@ namespace SyleTo.WebControls
 
         private string DrawMessageBox()
         {
-            string str = this.RetCRC2();
+            string str = this.GetProductTitle();
             str = str + "<br>";
             str = str + myMessagesHeap.GetAll();
             // This is the error and information box shown in place of the menu. It has the product
@@ -1836,7 +1836,7 @@ namespace SyleTo.WebControls
             return ("<table cellspacing=\"2\" style=\"FONT-FAMILY:Tahoma,Verdana; FONT-SIZE:11px; background-color:#DDDDDD; border:solid 1px; border-left-color:#efefef; border-top-color:#efefef; border-right-color:gray; border-bottom-color:gray;\"><tr><td>" + str + "</td></tr></table>");
         }
 
-        private string ChkRefl(string PropertyValue)
+        private string GetOutputText(string PropertyValue)
         {
             string str = "";
             PropertyValue = PropertyValue.Trim();
@@ -1844,7 +1844,7 @@ namespace SyleTo.WebControls
             // text gets its placeholders filled. An empty value gives an empty string.
             if (PropertyValue == def_OutputHeader)
             {
-                str = this.PasteNotes();
+                str = this.GetDefaultHeader();
             }
             else if ((PropertyValue != def_OutputHeader) && (PropertyValue != ""))
             {
@@ -1879,9 +1879,9 @@ namespace SyleTo.WebControls
             return str;
         }
 
-        private string PasteNotes()
+        private string GetDefaultHeader()
         {
-            string str = RetCRC2() + "\r\n";
+            string str = GetProductTitle() + "\r\n";
             // Tags are removed so the product line can be placed inside an HTML comment.
             str = Regex.Replace(str, "<[^>]*>", "");
             str = str + "Copyright 2003-" + DateTime.Now.Year.ToString() + " SyleTo. All rights reserved.\r\n";
@@ -1893,7 +1893,7 @@ namespace SyleTo.WebControls
             return str;
         }
 
-        private string RetCRC2()
+        private string GetProductTitle()
         {
             string str = "";
             Assembly callingAssembly = Assembly.GetCallingAssembly();
@@ -1902,11 +1902,11 @@ namespace SyleTo.WebControls
             {
                 str = str + "<b>" + customAttributes[0].Product + "</b> ";
             }
-            str = str + "<font color=\"Gray\">" + RetCRC3() + "</font>";
+            str = str + "<font color=\"Gray\">" + GetVersionText() + "</font>";
             return str;
         }
 
-        private string RetCRC3()
+        private string GetVersionText()
         {
             string str = "";
             Assembly callingAssembly = Assembly.GetCallingAssembly();
@@ -1915,13 +1915,13 @@ namespace SyleTo.WebControls
             return str;
         }
 
-        private void InitCounter(string url)
+        private void ReadArrowSize(string url)
         {
             System.Drawing.Image image = null;
             Stream stream = null;
             if ((url.ToLower().IndexOf("http://") == 0) || (url.ToLower().IndexOf("https://") == 0))
             {
-                stream = CheckReqTO(url);
+                stream = OpenUrl(url);
                 using (stream) image = System.Drawing.Image.FromStream(stream);
             }
             else
@@ -1958,7 +1958,7 @@ namespace SyleTo.WebControls
             method.Invoke(target, Param);
         }
 
-        private string GoTarg(string filePath)
+        private string ReadFile(string filePath)
         {
             string str = "";
             // Local files are read with shared read access and read as a whole.
@@ -1970,7 +1970,7 @@ namespace SyleTo.WebControls
             return str;
         }
 
-        private Stream CheckReqTO(string URL)
+        private Stream OpenUrl(string URL)
         {
             System.Net.WebRequest request;
             Stream responseStream = null;
