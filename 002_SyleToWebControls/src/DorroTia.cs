@@ -96,21 +96,21 @@ namespace SyleTo.WebControls
         private string _CSSClassesPrefix = "";
         private string _CSSFileURL = "";
         private string _ImagesFolderURL = "";
-        private Unit _Left = int.Parse("0");
+        private Unit _Left = int.Parse(def_Left);
         private string _LicenseFileName = "Menu_Lic.xml";
         private string _OutputFooter = "";
         private string _OutputHeader = "Default";
-        private Unit _OverlapH = int.Parse("-5");
-        private Unit _OverlapV = int.Parse("-4");
+        private Unit _OverlapH = int.Parse(def_OverlapH);
+        private Unit _OverlapV = int.Parse(def_OverlapV);
         private PositionValues _Position = PositionValues.Static;
         private string _ServerSideProcedureName = "";
         private Color _ShadowColor = Color.Empty;
-        private Unit _ShadowDepth = int.Parse("0");
+        private Unit _ShadowDepth = int.Parse(def_ShadowDepth);
         private string _StructureFileURL = "";
-        private Unit _SubMenusHeight = int.Parse("10000");
-        private Unit _Top = int.Parse("0");
+        private Unit _SubMenusHeight = int.Parse(def_SubMenusHeight);
+        private Unit _Top = int.Parse(def_Top);
         private bool _WarningsEnabled = true;
-        private int _zIndex = 200;
+        private int _zIndex = def_zIndex;
         public DorroTia()
         {
             // If the main template resource cannot be loaded, ER:1004 is recorded and the XML
@@ -258,12 +258,12 @@ namespace SyleTo.WebControls
             {
                 MenuEventArgs menuEventArgs = new MenuEventArgs();
                 menuEventArgs.ComponentID = UniqueID;
-                string text = EncStrHashFrm(UniqueID);
+                string hash = EncStrHashFrm(UniqueID);
                 // The postback argument is the menu's hash followed by one separator character and
                 // then the item id, so both are skipped here. For example, with hash "A1B2" the
                 // argument "A1B2_17" gives item id "17". The argument must be longer than the
                 // hash, or Substring throws.
-                menuEventArgs.ItemID = s.Substring(text.Length + 1);
+                menuEventArgs.ItemID = s.Substring(hash.Length + 1);
                 _OnItemClick(this, menuEventArgs);
             }
         }
@@ -513,7 +513,6 @@ namespace SyleTo.WebControls
                 }
                 try
                 {
-                    new ColorConverter();
                     // Going through Win32 RGB removes alpha and any named-color identity, so only
                     // plain RGB is kept. For example, a named color becomes its RGB equivalent.
                     int rgb = ColorTranslator.ToWin32(_ShadowColor);
@@ -536,16 +535,16 @@ namespace SyleTo.WebControls
             {
                 // Only whole pixel values parse. A value such as 2.5 throws a FormatException. The
                 // result is clamped, so 25 becomes 20 and -3 becomes 0.
-                int num = int.Parse(value.Value.ToString());
-                if (num > 20)
+                int depth = int.Parse(value.Value.ToString());
+                if (depth > 20)
                 {
-                    num = 20;
+                    depth = 20;
                 }
-                if (num < 0)
+                if (depth < 0)
                 {
-                    num = 0;
+                    depth = 0;
                 }
-                _ShadowDepth = num;
+                _ShadowDepth = depth;
             }
         }
 
@@ -579,16 +578,16 @@ namespace SyleTo.WebControls
             {
                 // The value is clamped to 100-10000. For example, 50 becomes 100. 10000 turns
                 // submenu scrolling off.
-                int num = int.Parse(value.Value.ToString());
-                if (num > 10000)
+                int height = int.Parse(value.Value.ToString());
+                if (height > 10000)
                 {
-                    num = 10000;
+                    height = 10000;
                 }
-                if (num < 100)
+                if (height < 100)
                 {
-                    num = 100;
+                    height = 100;
                 }
-                _SubMenusHeight = num;
+                _SubMenusHeight = height;
             }
         }
 
@@ -684,7 +683,7 @@ namespace SyleTo.WebControls
             ExpandDirectionV = ExpandDirectionVValues.Downwards;
             ImagesFolderURL = "";
             ItemOverCustomization = false;
-            Left = int.Parse("0");
+            Left = int.Parse(def_Left);
             Orientation = OrientationValues.Horizontal;
             OutputHeader = def_OutputHeader;
             OutputFooter = "";
@@ -693,14 +692,14 @@ namespace SyleTo.WebControls
             Position = PositionValues.Static;
             ServerSideProcedureName = "";
             ShadowColor = Color.Empty;
-            ShadowDepth = int.Parse("0");
+            ShadowDepth = int.Parse(def_ShadowDepth);
             StructureFileURL = "";
             StructureXMLDocument = null;
             SubMenusOpen = SubMenusOpenValues.OnMouseOver;
             SubMenusClose = SubMenusCloseValues.Auto;
-            Top = int.Parse("0");
+            Top = int.Parse(def_Top);
             TransitionEffect = TransitionEffectValues.None;
-            zIndex = 200;
+            zIndex = def_zIndex;
             SubMenusHeight = int.Parse(def_SubMenusHeight);
             SEOEnabled = false;
             WarningsEnabled = true;
