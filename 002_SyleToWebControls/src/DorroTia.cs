@@ -852,23 +852,23 @@ namespace SyleTo.WebControls
                 }
                 buffer += GetStyleBlock();
 
-                string temp = GetMenuMarkup();
+                string markup = GetMenuMarkup();
                 // The transformed output may contain this marker. The part before it is written
                 // inline. The part after it goes into the startup script, after the placeholder
                 // div. The split happens only when the marker is after position 0. If it is
                 // missing or at the very start, the whole output is dropped and only the div is
                 // registered.
-                string str = "XXXXXXXXXXXXXXXXX";
-                int num = temp.IndexOf(str);
-                string outerR = "";
+                string marker = "XXXXXXXXXXXXXXXXX";
+                int markerAt = markup.IndexOf(marker);
+                string inlinePart = "";
                 // The startup script is keyed by the menu hash, so each menu instance registers it
                 // once even if this method runs more than once.
-                string str3 = "<div id=\"" + MenuIDCRC + "ifc\"></div>";
-                string str4 = str3;
-                if (num > 0)
+                string placeholder = "<div id=\"" + MenuIDCRC + "ifc\"></div>";
+                string startupScript = placeholder;
+                if (markerAt > 0)
                 {
-                    outerR = temp.Substring(0, num);
-                    str4 = str3 + temp.Substring(num + str.Length);
+                    inlinePart = markup.Substring(0, markerAt);
+                    startupScript = placeholder + markup.Substring(markerAt + marker.Length);
                 }
                 if (SEOEnabled && _noscript != "")
                 {
@@ -925,16 +925,16 @@ namespace SyleTo.WebControls
                             return DrawMessageBox();
                         }
                     }
-                    buffer += outerR;
+                    buffer += inlinePart;
                     // This key goes with the startup script of this menu instance.
                     if (!BasePage.IsStartupScriptRegistered(MenuIDCRC + "_SbLvl"))
                     {
-                        BasePage.RegisterStartupScript(MenuIDCRC + "_SbLvl", str4);
+                        BasePage.RegisterStartupScript(MenuIDCRC + "_SbLvl", startupScript);
                     }
                     if (WarningsEnabled)
                     {
-                        string str5 = GetVersionText();
-                        string script = "\r\n<script type=\"text/javascript\">\r\n<!--\r\nfunction chjsfrmotp(){\r\ntry{\r\nvar ver=dm.Version;\r\nif(ver!=''&&ver!=null&&ver!=undefined&&ver!='Version " + str5 + "'){\r\nalert('Warning! DorroTia has not started properly! \\r\\nPlease use the JS file for DorroTia " + str5 + " \\r\\n(It can be downloaded from the www.vendor.example)');\r\n}\r\n}catch(e){alert('Warning! DorroTia has not started properly! \\r\\nPlease check the menu\\'s JS file is linked correctly to the page.');}\r\n};chjsfrmotp();\r\n-->\r\n</script>";
+                        string version = GetVersionText();
+                        string script = "\r\n<script type=\"text/javascript\">\r\n<!--\r\nfunction chjsfrmotp(){\r\ntry{\r\nvar ver=dm.Version;\r\nif(ver!=''&&ver!=null&&ver!=undefined&&ver!='Version " + version + "'){\r\nalert('Warning! DorroTia has not started properly! \\r\\nPlease use the JS file for DorroTia " + version + " \\r\\n(It can be downloaded from the www.vendor.example)');\r\n}\r\n}catch(e){alert('Warning! DorroTia has not started properly! \\r\\nPlease check the menu\\'s JS file is linked correctly to the page.');}\r\n};chjsfrmotp();\r\n-->\r\n</script>";
                         // The version check runs once per page, however many menus there are. It
                         // compares the loaded client script's version with this assembly's
                         // version.
@@ -975,41 +975,41 @@ namespace SyleTo.WebControls
         /// </summary>
         private string GetSharedScript()
         {
-            string str = "";
-            string str2 = "REG_KEY";
-            string script = "<!--REG_SCRIPT-->";
-            bool flag = false;
+            string script = "";
+            string key = "REG_KEY";
+            string marker = "<!--REG_SCRIPT-->";
+            bool registered = false;
             try
             {
-                flag = BasePage.IsClientScriptBlockRegistered(str2);
+                registered = BasePage.IsClientScriptBlockRegistered(key);
             }
             catch
             {
             }
-            if (!flag)
+            if (!registered)
             {
-                str += GetClientScript();
+                script += GetClientScript();
                 try
                 {
                     // This registers a placeholder comment as the marker. The real script goes
                     // into this control's own output.
-                    BasePage.RegisterClientScriptBlock(str2, script);
+                    BasePage.RegisterClientScriptBlock(key, marker);
                 }
                 catch
                 {
                 }
                 if (WarningsEnabled)
                 {
-                    string script2 = "\r\n<script type=\"text/javascript\">\r\n<!--\r\n" + "function chfrmotp(){\r\n" + "\tvar msg='';\r\n" + "\tvar msgt='Warning! DorroTia has not started properly! \\r\\nPlease check that your ASPX page has a server-side \\r\\nform tag (<form runat=\"server\">).';\r\n" + "\ttry{if(phf.frm!=true)msg=msgt;}\r\n" + "\tcatch(e){msg=msgt;}\r\n" + "\tif(msg!='')alert(msg);\r\n" + "};chfrmotp();\r\n" + "-->\r\n</script>";
-                    str += script2;
+                    string formCheck = "\r\n<script type=\"text/javascript\">\r\n<!--\r\n" + "function chfrmotp(){\r\n" + "\tvar msg='';\r\n" + "\tvar msgt='Warning! DorroTia has not started properly! \\r\\nPlease check that your ASPX page has a server-side \\r\\nform tag (<form runat=\"server\">).';\r\n" + "\ttry{if(phf.frm!=true)msg=msgt;}\r\n" + "\tcatch(e){msg=msgt;}\r\n" + "\tif(msg!='')alert(msg);\r\n" + "};chfrmotp();\r\n" + "-->\r\n</script>";
+                    script += formCheck;
                 }
             }
-            return str;
+            return script;
         }
 
         private string GetStyleBlock()
         {
-            string str = "";
+            string css = "";
             // With the Page source the stylesheet is expected to be on the page already, so no
             // style block is written.
             if (CSSSource == CSSSourceValues.Page)
@@ -1024,98 +1024,91 @@ namespace SyleTo.WebControls
                     try
                     {
                         myResource.ResourceName = _DefaultCSSFileName;
-                        str = myResource.GetTxtResource();
+                        css = myResource.GetTxtResource();
                     }
                     catch
                     {
                         myMessagesHeap.Add("ER:1014");
-                        return str;
+                        return css;
                     }
                 }
                 if (CSSFileURL != "")
                 {
                     try
                     {
-                        str = ReadText(CSSFileURL);
+                        css = ReadText(CSSFileURL);
                     }
                     catch
                     {
                         myMessagesHeap.Add("ER:0005", CSSFileURL);
-                        return str;
+                        return css;
                     }
                 }
             }
             try
             {
-                // CleanCss has to run before AddClassPrefix. It replaces the root marker and removes
-                // tabs, and AddClassPrefix then normalises the lines before adding the prefix.
-                CleanCss(ref str);
-                AddClassPrefix(ref str);
+                // CleanCss has to run before AddClassPrefix. It replaces the root marker and
+                // removes tabs, and AddClassPrefix then normalises the lines before adding the
+                // prefix.
+                CleanCss(ref css);
+                AddClassPrefix(ref css);
             }
             catch
             {
                 myMessagesHeap.Add("ER:1006");
             }
-            WrapInStyleTag(ref str);
-            return str;
+            WrapInStyleTag(ref css);
+            return css;
         }
 
         private void AddClassPrefix(ref string css)
         {
-            string pattern = css;
-            pattern = Regex.Replace(pattern, @"(/\*)([^/]|([^\*]/))*\*/", "");
-            pattern = Regex.Replace(pattern, "\r[\\s]*\n", "\r\n");
-            pattern = Regex.Replace(pattern, "\t", " ");
-            pattern = Regex.Replace(pattern, @"(\r\n[ ]*)", "\r\n");
+            css = Regex.Replace(css, @"(/\*)([^/]|([^\*]/))*\*/", "");
+            css = Regex.Replace(css, "\r[\\s]*\n", "\r\n");
+            css = Regex.Replace(css, "\t", " ");
+            css = Regex.Replace(css, @"(\r\n[ ]*)", "\r\n");
             if (CSSClassesPrefix != "")
             {
                 // The prefix goes onto every class selector that begins a line (the first line
                 // too, with either line ending), once leading spaces have been removed. For
                 // example, with prefix "x", ".item {" becomes ".xitem {". The class names used in
                 // the markup have to carry the same prefix.
-                pattern = Regex.Replace(pattern, @"(^|\n)\.", "$1." + CSSClassesPrefix);
+                css = Regex.Replace(css, @"(^|\n)\.", "$1." + CSSClassesPrefix);
             }
-            css = pattern;
         }
 
         private void CleanCss(ref string css)
         {
-            string pattern = css;
-            pattern = Regex.Replace(pattern, @"(/\*)([^/]|([^\*]/))*\*/", "");
-            pattern = Regex.Replace(pattern, "\r[\\s]*\n", "\r\n");
-            pattern = Regex.Replace(pattern, @"\t", "");
+            css = Regex.Replace(css, @"(/\*)([^/]|([^\*]/))*\*/", "");
+            css = Regex.Replace(css, "\r[\\s]*\n", "\r\n");
+            css = Regex.Replace(css, @"\t", "");
             // "~" in the CSS, for example in image URLs, becomes the application path. This runs
             // before AddClassPrefix, which depends on the tabs already being gone.
-            pattern = Regex.Replace(pattern, @"~", _ApplicationPath);
-            css = pattern;
+            css = Regex.Replace(css, @"~", _ApplicationPath);
         }
 
-        private void WrapInStyleTag(ref string String)
+        private void WrapInStyleTag(ref string css)
         {
-            string str = "\r\n<style type=\"text/css\">\r\n";
-            string str2 = "\r\n</style>\r\n";
-            String = str + String + str2;
+            css = "\r\n<style type=\"text/css\">\r\n" + css + "\r\n</style>\r\n";
         }
 
         private string GetClientScript()
         {
-            string str = "";
+            string script = "";
             // With an external file, the page has to link the script itself.
             if (ClientScriptSource == ClientScriptSourceValues.ExternalFile)
             {
-                return str;
+                return script;
             }
             myResource.ResourceName = _JSFile;
-            str += myResource.GetTxtResource();
-            WrapInScriptTag(ref str);
-            return str;
+            script += myResource.GetTxtResource();
+            WrapInScriptTag(ref script);
+            return script;
         }
 
-        private void WrapInScriptTag(ref string String)
+        private void WrapInScriptTag(ref string script)
         {
-            string str = "\r\n<script type=\"text/javascript\">\r\n<!--\r\n";
-            string str2 = "\r\n-->\r\n</script>\r\n";
-            String = str + String + str2;
+            script = "\r\n<script type=\"text/javascript\">\r\n<!--\r\n" + script + "\r\n-->\r\n</script>\r\n";
         }
 
         /// <summary>
@@ -1175,103 +1168,98 @@ namespace SyleTo.WebControls
             {
                 builder.Append("this." + MenuIDCRC + "a='" + ImagesFolderURL.Replace("~", _ApplicationPath) + ArrowOverFileName + "';\r\n");
             }
-            string str4 = "";
+            string filters = "";
             switch (TransitionEffect)
             {
                 case TransitionEffectValues.None:
                     break;
 
                 case TransitionEffectValues.Barn:
-                    str4 = "progid:DXImageTransform.Microsoft.Barn(motion=out,orientation=horizontal,";
+                    filters = "progid:DXImageTransform.Microsoft.Barn(motion=out,orientation=horizontal,";
                     break;
 
                 case TransitionEffectValues.Blinds:
-                    str4 = "progid:DXImageTransform.Microsoft.Blinds(Bands=10,direction=right,";
+                    filters = "progid:DXImageTransform.Microsoft.Blinds(Bands=10,direction=right,";
                     break;
 
                 case TransitionEffectValues.Checkerboard:
-                    str4 = "progid:DXImageTransform.Microsoft.Checkerboard(direction=right,SquaresX=10,SquaresY=10,";
+                    filters = "progid:DXImageTransform.Microsoft.Checkerboard(direction=right,SquaresX=10,SquaresY=10,";
                     break;
 
                 case TransitionEffectValues.Fade:
-                    str4 = "progid:DXImageTransform.Microsoft.Fade(";
+                    filters = "progid:DXImageTransform.Microsoft.Fade(";
                     break;
 
                 case TransitionEffectValues.GradientWipe:
-                    str4 = "progid:DXImageTransform.Microsoft.GradientWipe(GradientSize=0.50,wipestyle=0,motion=forward,";
+                    filters = "progid:DXImageTransform.Microsoft.GradientWipe(GradientSize=0.50,wipestyle=0,motion=forward,";
                     break;
 
                 case TransitionEffectValues.Inset:
-                    str4 = "progid:DXImageTransform.Microsoft.Inset(";
+                    filters = "progid:DXImageTransform.Microsoft.Inset(";
                     break;
 
                 case TransitionEffectValues.Iris:
-                    str4 = "progid:DXImageTransform.Microsoft.Iris(irisstyle=STAR,motion=out,";
+                    filters = "progid:DXImageTransform.Microsoft.Iris(irisstyle=STAR,motion=out,";
                     break;
 
                 case TransitionEffectValues.Pixelate:
-                    str4 = "progid:DXImageTransform.Microsoft.Pixelate(MaxSquare=5,";
+                    filters = "progid:DXImageTransform.Microsoft.Pixelate(MaxSquare=5,";
                     break;
 
                 case TransitionEffectValues.RadialWipe:
-                    str4 = "progid:DXImageTransform.Microsoft.RadialWipe(wipestyle=CLOCK,";
+                    filters = "progid:DXImageTransform.Microsoft.RadialWipe(wipestyle=CLOCK,";
                     break;
 
                 case TransitionEffectValues.RandomBars:
-                    str4 = "progid:DXImageTransform.Microsoft.RandomBars(orientation=horizontal,";
+                    filters = "progid:DXImageTransform.Microsoft.RandomBars(orientation=horizontal,";
                     break;
 
                 case TransitionEffectValues.RandomDissolve:
-                    str4 = "progid:DXImageTransform.Microsoft.RandomDissolve(";
+                    filters = "progid:DXImageTransform.Microsoft.RandomDissolve(";
                     break;
 
                 case TransitionEffectValues.Slide:
-                    str4 = "progid:DXImageTransform.Microsoft.Slide(slidestyle=HIDE,Bands=50,";
+                    filters = "progid:DXImageTransform.Microsoft.Slide(slidestyle=HIDE,Bands=50,";
                     break;
 
                 case TransitionEffectValues.Spiral:
-                    str4 = "progid:DXImageTransform.Microsoft.Spiral(GridSizeX=8,GridSizeY=8,";
+                    filters = "progid:DXImageTransform.Microsoft.Spiral(GridSizeX=8,GridSizeY=8,";
                     break;
 
                 case TransitionEffectValues.Stretch:
-                    str4 = "progid:DXImageTransform.Microsoft.Stretch(stretchstyle=SPIN,";
+                    filters = "progid:DXImageTransform.Microsoft.Stretch(stretchstyle=SPIN,";
                     break;
 
                 case TransitionEffectValues.Strips:
-                    str4 = "progid:DXImageTransform.Microsoft.Strips(motion=rightdown,";
+                    filters = "progid:DXImageTransform.Microsoft.Strips(motion=rightdown,";
                     break;
 
                 case TransitionEffectValues.Wheel:
-                    str4 = "progid:DXImageTransform.Microsoft.Wheel(spokes=10,";
+                    filters = "progid:DXImageTransform.Microsoft.Wheel(spokes=10,";
                     break;
 
                 case TransitionEffectValues.Zigzag:
-                    str4 = "progid:DXImageTransform.Microsoft.Zigzag(GridSizeX=16,GridSizeY=16,";
+                    filters = "progid:DXImageTransform.Microsoft.Zigzag(GridSizeX=16,GridSizeY=16,";
                     break;
             }
-            if (str4 != "")
+            if (filters != "")
             {
                 // Each filter string above ends with a comma, so the duration is added as the last
                 // argument here.
-                str4 = str4 + "duration=0.2);";
+                filters = filters + "duration=0.2);";
             }
             if (ShadowColor != Color.Empty)
             {
-                Unit unit = ShadowDepth;
                 // The shadow is written only when a color is set and the depth is above 0. Depth
                 // is already clamped to 0-20.
-                if (unit.Value > 0.0)
+                if (ShadowDepth.Value > 0.0)
                 {
-                    str4 = str4 + " progid:DXImageTransform.Microsoft.Shadow(direction=135,color=" + ColorTranslator.ToHtml(ShadowColor) + ",strength=" + ShadowDepth.Value.ToString() + ");";
+                    filters = filters + " progid:DXImageTransform.Microsoft.Shadow(direction=135,color=" + ColorTranslator.ToHtml(ShadowColor) + ",strength=" + ShadowDepth.Value.ToString() + ");";
                 }
             }
-            if (str4 != "")
+            if (filters != "")
             {
-                str4 = "this." + MenuIDCRC + "tr='" + str4 + "';\r\n";
-            }
-            if (str4 != "")
-            {
-                builder.Append(str4);
+                builder.Append("this." + MenuIDCRC + "tr='" + filters + "';\r\n");
             }
             if (ClientSideProcedureName != "")
             {
@@ -1294,8 +1282,7 @@ namespace SyleTo.WebControls
                 builder.Append("this." + MenuIDCRC + "ioc=true;\r\n");
             }
             // The client gets one less than zIndex. For example, 200 becomes 199.
-            int num3 = zIndex - 1;
-            builder.Append("this." + MenuIDCRC + "zi=" + num3.ToString() + ";\r\n");
+            builder.Append("this." + MenuIDCRC + "zi=" + (zIndex - 1).ToString() + ";\r\n");
             if (SubMenusOpen == SubMenusOpenValues.OnMouseOver)
             {
                 builder.Append("this." + MenuIDCRC + "smo='1';\r\n");
@@ -1329,9 +1316,9 @@ namespace SyleTo.WebControls
                 builder.Append("this." + MenuIDCRC + "ssl=true;\r\n");
             }
             builder.Append("}\r\n");
-            string s = builder.ToString();
-            WrapInScriptTag(ref s);
-            return s;
+            string script = builder.ToString();
+            WrapInScriptTag(ref script);
+            return script;
         }
 
         private string GetMenuMarkup()
