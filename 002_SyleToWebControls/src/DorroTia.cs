@@ -1375,21 +1375,21 @@ namespace SyleTo.WebControls
                     newChild.InnerText = ImagesFolderURL.Replace("~", _ApplicationPath);
                 }
                 documentElement.AppendChild(newChild);
-                string str2 = "";
+                string arrowFile = "";
                 if (ArrowFileName != "")
                 {
-                    str2 = ArrowFileName;
+                    arrowFile = ArrowFileName;
                 }
                 else if (ArrowOverFileName != "")
                 {
-                    str2 = ArrowOverFileName;
+                    arrowFile = ArrowOverFileName;
                 }
                 newChild = XmlDoc.CreateElement("SubMenuArrow");
-                if (str2 != "")
+                if (arrowFile != "")
                 {
                     // The arrow size comes from ReadArrowSize. It is 0 by 0 if no arrow file was
                     // set. The alt text is empty.
-                    newChild.InnerText = "<img src=\"" + ImagesFolderURL.Replace("~", _ApplicationPath) + str2 + "\" width=\"" + _ArrowWidth + "\" height=\"" + _ArrowHeight + "\" alt=\"\" />";
+                    newChild.InnerText = "<img src=\"" + ImagesFolderURL.Replace("~", _ApplicationPath) + arrowFile + "\" width=\"" + _ArrowWidth + "\" height=\"" + _ArrowHeight + "\" alt=\"\" />";
                 }
                 else
                 {
@@ -1442,7 +1442,7 @@ namespace SyleTo.WebControls
         /// </summary>
         private void LoadStructure()
         {
-            string str = "";
+            string xml = "";
             if (StructureXMLDocument != null)
             {
                 _XmlMenuData = StructureXMLDocument;
@@ -1457,7 +1457,7 @@ namespace SyleTo.WebControls
                 {
                     try
                     {
-                        str = ReadText(StructureFileURL);
+                        xml = ReadText(StructureFileURL);
                     }
                     catch
                     {
@@ -1466,10 +1466,10 @@ namespace SyleTo.WebControls
                     }
                     // The file text is cleaned up before parsing: comments, line breaks and tabs
                     // are removed, and ampersands are escaped.
-                    CleanStructureXml(ref str);
+                    CleanStructureXml(ref xml);
                     try
                     {
-                        _XmlMenuData.LoadXml(str);
+                        _XmlMenuData.LoadXml(xml);
                     }
                     catch
                     {
@@ -1491,16 +1491,15 @@ namespace SyleTo.WebControls
 
         private void CleanStructureXml(ref string xml)
         {
-            string pattern = xml.Trim();
+            xml = xml.Trim();
             // This removes XML comments, so commented-out items do not become nodes.
-            pattern = Regex.Replace(pattern, "(<!--)([^>]|([^-]>))*-->", "");
-            pattern = Regex.Replace(pattern, "\r[\\s]*\n", "\r\n");
-            pattern = Regex.Replace(pattern, "\r\n", "");
-            pattern = Regex.Replace(pattern, "\t", "");
+            xml = Regex.Replace(xml, "(<!--)([^>]|([^-]>))*-->", "");
+            xml = Regex.Replace(xml, "\r[\\s]*\n", "\r\n");
+            xml = Regex.Replace(xml, "\r\n", "");
+            xml = Regex.Replace(xml, "\t", "");
             // Every bare "&" is escaped, so a bare "&" in a link becomes valid XML. An existing
             // entity such as "&amp;" or "&lt;" stays as it is, so HTML in a title stays HTML.
-            pattern = Regex.Replace(pattern, "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;");
-            xml = pattern;
+            xml = Regex.Replace(xml, "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;");
         }
 
         private void ReadStructure()
@@ -1536,12 +1535,12 @@ namespace SyleTo.WebControls
                 XmlNode currentNode = node;
                 if (currentNode.Name == "item")
                 {
-                    XmlAttribute newAttribute = (XmlAttribute)currentNode.Attributes.GetNamedItem("id");
-                    if (newAttribute == null)
+                    XmlAttribute idAttribute = (XmlAttribute)currentNode.Attributes.GetNamedItem("id");
+                    if (idAttribute == null)
                     {
-                        newAttribute = _XmlMenuData.CreateAttribute("id");
-                        newAttribute.Value = ItemID.ToString();
-                        currentNode.Attributes.Append(newAttribute);
+                        idAttribute = _XmlMenuData.CreateAttribute("id");
+                        idAttribute.Value = ItemID.ToString();
+                        currentNode.Attributes.Append(idAttribute);
                     }
                     // The counter goes up for every item, even one that already has an id.
                     // Generated ids therefore follow the item's position in document order,
@@ -1555,72 +1554,72 @@ namespace SyleTo.WebControls
                     InheritSize("imageWidth", ref currentNode, ref imageWidthColl, ref level);
                     InheritSize("imageHeight", ref currentNode, ref imageHeightColl, ref level);
                     SqueezeData(itemId, ref currentNode);
-                    string str2 = "";
-                    XmlNode namedItem = currentNode.Attributes.GetNamedItem("tooltip");
-                    if (namedItem != null)
+                    string tooltip = "";
+                    XmlNode tooltipAttribute = currentNode.Attributes.GetNamedItem("tooltip");
+                    if (tooltipAttribute != null)
                     {
-                        str2 = namedItem.Value;
-                        if (str2 != "" && str2 != null)
+                        tooltip = tooltipAttribute.Value;
+                        if (tooltip != "" && tooltip != null)
                         {
                             // Square brackets are used as markup in tooltips. "[b]" becomes "<b>",
                             // and a doubled bracket gives back a literal one. For example, "[[x]]"
                             // becomes "<<x>>" and then "[x]". The order of the four replacements
                             // matters.
-                            str2 = Regex.Replace(str2, @"\[", "<");
-                            str2 = Regex.Replace(str2, "<<", "[");
-                            str2 = Regex.Replace(str2, @"\]", ">");
-                            str2 = Regex.Replace(str2, ">>", "]");
-                            tooltipColl.Add(itemId, str2);
+                            tooltip = Regex.Replace(tooltip, @"\[", "<");
+                            tooltip = Regex.Replace(tooltip, "<<", "[");
+                            tooltip = Regex.Replace(tooltip, @"\]", ">");
+                            tooltip = Regex.Replace(tooltip, ">>", "]");
+                            tooltipColl.Add(itemId, tooltip);
                         }
                     }
-                    string str3 = "";
-                    string str4 = "";
-                    string str5 = "";
-                    XmlNode node3 = currentNode.Attributes.GetNamedItem("image");
-                    if (node3 != null)
+                    string images = "";
+                    string imageOver = "";
+                    string image = "";
+                    XmlNode imageAttribute = currentNode.Attributes.GetNamedItem("image");
+                    if (imageAttribute != null)
                     {
-                        str5 = node3.Value;
-                        if (str5 != "" && str5 != null)
+                        image = imageAttribute.Value;
+                        if (image != "" && image != null)
                         {
-                            str3 = str3 + str5;
+                            images = images + image;
                         }
                     }
                     // The stored value always has the form "image;imageOver". Either side may be
                     // empty, for example "a.gif;" or ";b.gif". The entry is left out only when
                     // both are empty.
-                    str3 = str3 + ";";
-                    XmlNode node4 = currentNode.Attributes.GetNamedItem("imageOver");
-                    if (node4 != null)
+                    images = images + ";";
+                    XmlNode imageOverAttribute = currentNode.Attributes.GetNamedItem("imageOver");
+                    if (imageOverAttribute != null)
                     {
-                        str4 = node4.Value;
-                        if (str4 != "" && str4 != null)
+                        imageOver = imageOverAttribute.Value;
+                        if (imageOver != "" && imageOver != null)
                         {
-                            str3 = str3 + str4;
+                            images = images + imageOver;
                         }
                     }
-                    if (str3 != ";")
+                    if (images != ";")
                     {
-                        imagesAllColl.Add(itemId, str3);
+                        imagesAllColl.Add(itemId, images);
                     }
                     if (SEOEnabled)
                     {
-                        string str6 = "";
-                        XmlAttribute attribute2 = (XmlAttribute)currentNode.Attributes.GetNamedItem("href");
-                        XmlAttribute attribute3 = (XmlAttribute)currentNode.Attributes.GetNamedItem("title");
-                        if (attribute2 != null)
+                        string linkText = "";
+                        XmlNode href = currentNode.Attributes.GetNamedItem("href");
+                        XmlNode title = currentNode.Attributes.GetNamedItem("title");
+                        if (href != null)
                         {
-                            if (attribute3 == null)
+                            if (title == null)
                             {
-                                str6 = "Link";
+                                linkText = "Link";
                             }
                             else
                             {
-                                str6 = attribute3.Value;
+                                linkText = title.Value;
                             }
                             // The noscript links build up across all items in document order. A
                             // link without a title gets the text "Link", and "~" in the href is
                             // replaced by the application path.
-                            this._noscript = this._noscript + "<a href=\"" + attribute2.Value.Replace("~", this._ApplicationPath) + "\">" + str6 + "</a>";
+                            _noscript = _noscript + "<a href=\"" + href.Value.Replace("~", _ApplicationPath) + "\">" + linkText + "</a>";
                         }
                     }
                 }
@@ -1649,35 +1648,35 @@ namespace SyleTo.WebControls
         /// </summary>
         private void InheritSize(string attributeName, ref XmlNode currentNode, ref SortedList Coll, ref int Level)
         {
-            XmlAttribute newAttribute = (XmlAttribute)currentNode.Attributes.GetNamedItem(attributeName);
-            if (newAttribute != null)
+            XmlAttribute attribute = (XmlAttribute)currentNode.Attributes.GetNamedItem(attributeName);
+            if (attribute != null)
             {
                 if (Coll.ContainsKey(Level))
                 {
-                    Coll.SetByIndex(Coll.IndexOfKey(Level), newAttribute.Value);
+                    Coll.SetByIndex(Coll.IndexOfKey(Level), attribute.Value);
                 }
                 else
                 {
-                    Coll.Add(Level, newAttribute.Value);
+                    Coll.Add(Level, attribute.Value);
                 }
             }
             else
             {
-                int num = Level;
-                while (num > 0)
+                int lower = Level;
+                while (lower > 0)
                 {
-                    if (Coll.ContainsKey(num))
+                    if (Coll.ContainsKey(lower))
                     {
-                        newAttribute = _XmlMenuData.CreateAttribute(attributeName);
-                        newAttribute.Value = Coll.GetByIndex(Coll.IndexOfKey(num)).ToString();
-                        currentNode.Attributes.Append(newAttribute);
-                        // Setting num to 0 ends the search once the nearest recorded level is
+                        attribute = _XmlMenuData.CreateAttribute(attributeName);
+                        attribute.Value = Coll.GetByIndex(Coll.IndexOfKey(lower)).ToString();
+                        currentNode.Attributes.Append(attribute);
+                        // Setting lower to 0 ends the search once the nearest recorded level is
                         // found. Levels start at 1, so level 0 is never checked.
-                        num = 0;
+                        lower = 0;
                     }
                     else
                     {
-                        num--;
+                        lower--;
                     }
                 }
             }
