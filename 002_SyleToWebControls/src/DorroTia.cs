@@ -1684,29 +1684,29 @@ namespace SyleTo.WebControls
 
         private void FindBinPath()
         {
-            string str = "";
-            byte num = 0;
-            string str2 = "";
+            string folder = "";
+            byte levels = 0;
+            string dllName = "";
             try
             {
-                str = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Substring(6);
-                if (Directory.Exists(str))
+                folder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Substring(6);
+                if (Directory.Exists(folder))
                 {
-                    _BinPath = str;
+                    _BinPath = folder;
                 }
                 else
                 {
                     // For a network share, the same stripping removes the leading slashes of the
                     // server name, so they are put back as a UNC prefix.
-                    str = @"\\" + str;
-                    if (Directory.Exists(str))
+                    folder = @"\\" + folder;
+                    if (Directory.Exists(folder))
                     {
-                        _BinPath = str;
+                        _BinPath = folder;
                     }
                     else
                     {
-                        str = HttpContext.Current.Request.MapPath(".");
-                        str2 = Assembly.GetExecutingAssembly().GetName().Name + ".dll";
+                        folder = HttpContext.Current.Request.MapPath(".");
+                        dllName = Assembly.GetExecutingAssembly().GetName().Name + ".dll";
                         // This walks up from the mapped current folder, at most 100 levels,
                         // looking for a bin folder that holds this assembly's dll. The byte
                         // counter cannot overflow before the limit of 100. When no folder is left
@@ -1714,15 +1714,15 @@ namespace SyleTo.WebControls
                         // ER:0009.
                         do
                         {
-                            if (Directory.Exists(str + @"\bin") && File.Exists(str + @"\bin\" + str2))
+                            if (Directory.Exists(folder + @"\bin") && File.Exists(folder + @"\bin\" + dllName))
                             {
-                                _BinPath = str + @"\bin";
+                                _BinPath = folder + @"\bin";
                                 return;
                             }
-                            str = str.Substring(0, str.LastIndexOf(@"\"));
-                            num = (byte)(num + 1);
+                            folder = folder.Substring(0, folder.LastIndexOf(@"\"));
+                            levels++;
                         }
-                        while (num < 100);
+                        while (levels < 100);
                         myMessagesHeap.Add("ER:0009");
                     }
                 }
@@ -1735,7 +1735,7 @@ namespace SyleTo.WebControls
 
         private string ApplyStylesheet(XmlDocument data, XmlDocument stylesheet)
         {
-            string str = "";
+            string result = "";
             XslTransform transform = new XslTransform();
             StringWriter writer = new StringWriter();
             try
@@ -1744,25 +1744,22 @@ namespace SyleTo.WebControls
                 // evidence. Any load or transform error gives an empty result and ER:1007.
                 transform.Load(stylesheet, null, null);
                 transform.Transform(data, null, writer, null);
-                str = writer.ToString();
+                result = writer.ToString();
             }
             catch
             {
-                str = "";
+                result = "";
                 myMessagesHeap.Add("ER:1007");
             }
             writer.Close();
-            return str;
+            return result;
         }
 
         private string ReadText(string url)
         {
-            string str = "";
-            Stream stream = null;
             if (url.ToLower().IndexOf("http://") == 0 || url.ToLower().IndexOf("https://") == 0)
             {
-                stream = OpenUrl(url);
-                using (StreamReader reader = new StreamReader(stream))
+                using (StreamReader reader = new StreamReader(OpenUrl(url)))
                 {
                     return reader.ReadToEnd();
                 }
@@ -1772,7 +1769,6 @@ namespace SyleTo.WebControls
 
         private bool ImageExists(string url)
         {
-            string path = "";
             if ((url.ToLower().IndexOf("http://") == 0) || (url.ToLower().IndexOf("https://") == 0))
             {
                 try
@@ -1787,7 +1783,7 @@ namespace SyleTo.WebControls
                     return false;
                 }
             }
-            path = HttpContext.Current.Request.MapPath(url);
+            string path = HttpContext.Current.Request.MapPath(url);
             // A URL ending in "/" is checked as a folder and anything else as a file. This way the
             // images folder itself can be checked too.
             if (((url.LastIndexOf("/") != (url.Length - 1)) && File.Exists(path)) || ((url.LastIndexOf("/") == (url.Length - 1)) && Directory.Exists(path)))
@@ -1803,22 +1799,17 @@ namespace SyleTo.WebControls
         /// </summary>
         private bool IsDesignMode()
         {
-            bool flag = false;
-            if (Site != null)
-            {
-                flag = Site.DesignMode;
-            }
-            return flag;
+            return Site != null && Site.DesignMode;
         }
 
         private string DrawMessageBox()
         {
-            string str = this.GetProductTitle();
-            str = str + "<br>";
-            str = str + myMessagesHeap.GetAll();
+            string text = GetProductTitle();
+            text = text + "<br>";
+            text = text + myMessagesHeap.GetAll();
             // This is the error and information box shown in place of the menu. It has the product
             // name, the version and the collected messages.
-            return ("<table cellspacing=\"2\" style=\"FONT-FAMILY:Tahoma,Verdana; FONT-SIZE:11px; background-color:#DDDDDD; border:solid 1px; border-left-color:#efefef; border-top-color:#efefef; border-right-color:gray; border-bottom-color:gray;\"><tr><td>" + str + "</td></tr></table>");
+            return ("<table cellspacing=\"2\" style=\"FONT-FAMILY:Tahoma,Verdana; FONT-SIZE:11px; background-color:#DDDDDD; border:solid 1px; border-left-color:#efefef; border-top-color:#efefef; border-right-color:gray; border-bottom-color:gray;\"><tr><td>" + text + "</td></tr></table>");
         }
 
         private string GetOutputText(string PropertyValue)
@@ -1880,41 +1871,42 @@ namespace SyleTo.WebControls
 
         private string GetProductTitle()
         {
-            string str = "";
+            string title = "";
             Assembly callingAssembly = Assembly.GetCallingAssembly();
             AssemblyProductAttribute[] customAttributes = (AssemblyProductAttribute[])callingAssembly.GetCustomAttributes(typeof(AssemblyProductAttribute), true);
             if ((customAttributes != null) && (customAttributes[0] != null))
             {
-                str = str + "<b>" + customAttributes[0].Product + "</b> ";
+                title = title + "<b>" + customAttributes[0].Product + "</b> ";
             }
-            str = str + "<font color=\"Gray\">" + GetVersionText() + "</font>";
-            return str;
+            title = title + "<font color=\"Gray\">" + GetVersionText() + "</font>";
+            return title;
         }
 
         private string GetVersionText()
         {
-            string str = "";
             Assembly callingAssembly = Assembly.GetCallingAssembly();
             AssemblyName name = callingAssembly.GetName();
-            str = str + name.Version.Major.ToString() + "." + name.Version.Minor.ToString() + " (" + name.Version.Build.ToString() + ")";
-            return str;
+            return name.Version.Major.ToString() + "." + name.Version.Minor.ToString() + " (" + name.Version.Build.ToString() + ")";
         }
 
         private void ReadArrowSize(string url)
         {
             System.Drawing.Image image = null;
-            Stream stream = null;
             if ((url.ToLower().IndexOf("http://") == 0) || (url.ToLower().IndexOf("https://") == 0))
             {
-                stream = OpenUrl(url);
-                using (stream) image = System.Drawing.Image.FromStream(stream);
+                using (Stream stream = OpenUrl(url))
+                {
+                    image = System.Drawing.Image.FromStream(stream);
+                }
             }
             else
             {
                 // Local images are opened read-only with shared read, so other readers are not
                 // blocked. "~" has already been replaced by the caller.
-                stream = new FileStream(HttpContext.Current.Request.MapPath(url), FileMode.Open, FileAccess.Read, FileShare.Read);
-                using (stream) image = System.Drawing.Image.FromStream(stream);
+                using (Stream stream = new FileStream(HttpContext.Current.Request.MapPath(url), FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    image = System.Drawing.Image.FromStream(stream);
+                }
             }
             try
             {
@@ -1934,37 +1926,32 @@ namespace SyleTo.WebControls
             }
         }
 
-        private void InvokeMethod(object target, string methodName, object[] Param)
+        private void InvokeMethod(object target, string methodName, object[] parameters)
         {
-            System.Type type = target.GetType();
             // GetMethod finds only public methods. If there is no match, it returns null and
             // Invoke throws, which the caller turns into ER:0010.
-            MethodInfo method = type.GetMethod(methodName);
-            method.Invoke(target, Param);
+            MethodInfo method = target.GetType().GetMethod(methodName);
+            method.Invoke(target, parameters);
         }
 
         private string ReadFile(string filePath)
         {
-            string str = "";
             // Local files are read with shared read access and read as a whole.
             FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
             StreamReader reader = new StreamReader(stream);
-            str = reader.ReadToEnd();
+            string text = reader.ReadToEnd();
             reader.Close();
             stream.Close();
-            return str;
+            return text;
         }
 
         private Stream OpenUrl(string URL)
         {
-            System.Net.WebRequest request;
-            Stream responseStream = null;
-            request = System.Net.WebRequest.Create(URL);
+            WebRequest request = WebRequest.Create(URL);
             // Network reads give up after 5000 ms. The exception goes back to the caller, which
             // records an error for that URL.
             request.Timeout = URLOperationsTimeout;
-            responseStream = request.GetResponse().GetResponseStream();
-            return responseStream;
+            return request.GetResponse().GetResponseStream();
         }
 
         /// <summary>
@@ -2180,18 +2167,17 @@ namespace SyleTo.WebControls
             }
         }
 
-        private string EncStrHashFrm(string MenuID)
+        private string EncStrHashFrm(string id)
         {
-            string input = "";
-            input = EncStrHash(MenuID);
+            string hash = EncStrHash(id);
             // The hash may start with a digit. That is not valid at the start of a JavaScript
             // identifier or a CSS class name, so a letter is put in front. For example, "3F2A"
             // becomes "a3F2A".
-            if (Regex.IsMatch(input, "^[0-9]"))
+            if (Regex.IsMatch(hash, "^[0-9]"))
             {
-                input = "a" + input;
+                hash = "a" + hash;
             }
-            return input;
+            return hash;
         }
 
         /// <summary>
@@ -2199,48 +2185,46 @@ namespace SyleTo.WebControls
         /// the ASCII bytes of the input. Characters outside ASCII become '?' before hashing, so ids
         /// that differ only in such characters hash the same.
         /// </summary>
-        private string EncStrHash(string String)
+        private string EncStrHash(string text)
         {
-            string str;
-            int num;
-            int num2;
-            ulong num3;
-            ulong num4;
+            int i;
+            int bit;
+            ulong topBit;
+            ulong crc;
             // This builds the 256-entry lookup table anew on every call. Each entry is the CRC of
             // one byte value shifted into the high half of a 16-bit register.
-            ulong[] numArray = new ulong[0x100];
-            byte[] bytes = Encoding.ASCII.GetBytes(String);
-            for (num = 0; num < 0x100; num++)
+            ulong[] table = new ulong[0x100];
+            byte[] bytes = Encoding.ASCII.GetBytes(text);
+            for (i = 0; i < 0x100; i++)
             {
-                num4 = (ulong)num;
-                num4 = num4 << 8;
-                for (num2 = 0; num2 < 8; num2++)
+                crc = (ulong)i;
+                crc = crc << 8;
+                for (bit = 0; bit < 8; bit++)
                 {
                     // Bit 15 is tested before the shift, because the shift would move it out of
                     // the 16-bit window (the ulong keeps it, but the mask below drops it).
-                    num3 = num4 & 0x8000L;
-                    num4 = num4 << 1;
-                    if (num3 != 0L)
+                    topBit = crc & 0x8000L;
+                    crc = crc << 1;
+                    if (topBit != 0L)
                     {
-                        num4 = num4 ^ 0x1021L;
+                        crc = crc ^ 0x1021L;
                     }
                 }
-                num4 = num4 & 0xffffL;
-                numArray[num] = num4;
+                crc = crc & 0xffffL;
+                table[i] = crc;
             }
-            num4 = 0xffffL;
-            for (num = 0; num < bytes.Length; num = num + 1)
+            crc = 0xffffL;
+            for (i = 0; i < bytes.Length; i++)
             {
                 // This takes the high byte of the register, XORs it with the next data byte to
                 // pick a table entry, and folds that entry into the register shifted left by 8.
                 // Bits above 16 build up here and are only cut off after the loop.
-                num4 = (num4 << 8) ^ numArray[((num4 >> 8) & 0xffL) ^ bytes[num]];
+                crc = (crc << 8) ^ table[((crc >> 8) & 0xffL) ^ bytes[i]];
             }
             // The final mask keeps 16 bits. "X" gives uppercase hex without padding, so the result
             // has 1 to 4 characters. For example, 0x0ABC becomes "ABC".
-            num4 = num4 & 0xffff;
-            str = num4.ToString("X");
-            return str;
+            crc = crc & 0xffff;
+            return crc.ToString("X");
         }
 
         public enum CSSSourceValues
