@@ -26,7 +26,7 @@ namespace SyleTo.Menu.Installation.Ex
 				UC_Main UM = (UC_Main)LoadControl(Main.ApplicationPath + "/Common/UC_Main.ascx");
 				UM.ID = "m";
 				// === MAIN PART ==================================
-				obj = (System.Web.UI.Control)LoadControl(Main.ApplicationPath + "/" + UC_PATH);
+				obj = LoadControl(Main.ApplicationPath + "/" + UC_PATH);
 				obj.ID = "UC";
 				// UC_PATH is relative to the application root; the example control prefixes
 				// ApplicationPath itself. A missing property is ignored.

@@ -27,7 +27,7 @@ namespace SyleTo.Menu.Installation.Ref
 				UC_Main UM = (UC_Main)LoadControl(Main.ApplicationPath + "/Common/UC_Main.ascx");
 				UM.ID = "m";
 				// === MAIN PART ==================================
-				obj = (System.Web.UI.Control)LoadControl(Main.ApplicationPath + "/" + UC_PATH);
+				obj = LoadControl(Main.ApplicationPath + "/" + UC_PATH);
 				obj.ID = "UC";
 				// Set by reflection so any control type fits. A control without this property is
 				// left as it is, because the setter catches the error.
