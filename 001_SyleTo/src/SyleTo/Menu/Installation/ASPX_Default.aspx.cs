@@ -26,9 +26,9 @@ namespace SyleTo.Menu.Installation
             _UC_Main = (UC_Main)LoadControl("./Common/UC_Main.ascx");
             _UC_Main.ID = "m";
             // The content is nested before the layout is added to the page.
-            UC_Overview üç_UC = (UC_Overview)LoadControl("./Info/UC_Overview.ascx");
-            üç_UC.ID = "O";
-            _UC_Main.PH_MainData.Controls.Add(üç_UC);
+            UC_Overview UC = (UC_Overview)LoadControl("./Info/UC_Overview.ascx");
+            UC.ID = "O";
+            _UC_Main.PH_MainData.Controls.Add(UC);
             PH_Main.Controls.Add(_UC_Main);
         }
 

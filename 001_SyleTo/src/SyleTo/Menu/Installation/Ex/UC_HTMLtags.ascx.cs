@@ -52,16 +52,16 @@ namespace SyleTo.Menu.Installation.Ex
                 m1.StructureFileURL = ApplicationPath + "/Structures/Ex_HTMLtags.xml";
                 m1.CSSFileURL = ApplicationPath + "/Styles/Ex_Default.CSS";
 
-                UC_CodeSamples üç_CSH = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
-                üç_CSH.ID = "EC";
-                üç_CSH.StructureFileURL = m1.StructureFileURL;
+                UC_CodeSamples CSH = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
+                CSH.ID = "EC";
+                CSH.StructureFileURL = m1.StructureFileURL;
                 // Copied from the menu before any value is set here, so the samples get whatever
                 // the menu holds by default.
-                üç_CSH.ImagesFolderURL = m1.ImagesFolderURL;
-                üç_CSH.CSSFileURL = m1.CSSFileURL;
+                CSH.ImagesFolderURL = m1.ImagesFolderURL;
+                CSH.CSSFileURL = m1.CSSFileURL;
                 // Shares the default sample code rather than a file of its own.
-                üç_CSH.CodesFileName = "Ex_Default";
-                PH_ExampleCodes.Controls.Add(üç_CSH);
+                CSH.CodesFileName = "Ex_Default";
+                PH_ExampleCodes.Controls.Add(CSH);
             }
             catch (Exception ex)
             {

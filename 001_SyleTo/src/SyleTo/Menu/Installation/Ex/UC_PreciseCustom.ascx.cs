@@ -77,37 +77,37 @@ namespace SyleTo.Menu.Installation.Ex
                 m2.ArrowOverFileName = "SubmenuArrowOver.gif";
 
                 // Whatever in this HTML shows the menus has to match the IDs m1 and m2.
-                string üç_Str = "";
+                string MenusHtml = "";
                 // MapPath is relative to the requested page's folder, so this expects requests
                 // from a folder that is a sibling of Structures.
-                üç_Str = Main.ReadFromTextFile(HttpContext.Current.Request.MapPath("../Structures/PreciseCustom.html"));
-                PH_mnu.Controls.Add(new LiteralControl(üç_Str));
+                MenusHtml = Main.ReadFromTextFile(HttpContext.Current.Request.MapPath("../Structures/PreciseCustom.html"));
+                PH_mnu.Controls.Add(new LiteralControl(MenusHtml));
                 PH_mnu.Controls.Add(m1);
                 PH_mnu.Controls.Add(m2);
 
                 // Each samples block copies its menu's URLs so the shown code matches the rendered
                 // menu.
-                UC_CodeSamples üç_CSH = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
-                üç_CSH.ID = "CSH";
-                üç_CSH.Title = "Code Samples (Horizontal Menu):";
-                üç_CSH.StructureFileURL = m1.StructureFileURL;
-                üç_CSH.ImagesFolderURL = m1.ImagesFolderURL;
-                üç_CSH.CSSFileURL = m1.CSSFileURL;
-                üç_CSH.CodesFileName = "Ex_PreciseCustom";
-                PH_ExampleCodes.Controls.Add(üç_CSH);
+                UC_CodeSamples CSH = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
+                CSH.ID = "CSH";
+                CSH.Title = "Code Samples (Horizontal Menu):";
+                CSH.StructureFileURL = m1.StructureFileURL;
+                CSH.ImagesFolderURL = m1.ImagesFolderURL;
+                CSH.CSSFileURL = m1.CSSFileURL;
+                CSH.CodesFileName = "Ex_PreciseCustom";
+                PH_ExampleCodes.Controls.Add(CSH);
 
                 // A line break separates the horizontal and vertical sample blocks in one
                 // placeholder.
                 PH_ExampleCodes.Controls.Add(new LiteralControl("<br>"));
-                UC_CodeSamples üç_CSV = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
+                UC_CodeSamples CSV = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
                 // IDs differ from the other examples' EC because two samples share one container.
-                üç_CSV.ID = "CSV";
-                üç_CSV.Title = "Code Samples (Vertical Menu):";
-                üç_CSV.StructureFileURL = m2.StructureFileURL;
-                üç_CSV.ImagesFolderURL = m2.ImagesFolderURL;
-                üç_CSV.CSSFileURL = m2.CSSFileURL;
-                üç_CSV.CodesFileName = "Ex_PreciseCustomV";
-                PH_ExampleCodes.Controls.Add(üç_CSV);
+                CSV.ID = "CSV";
+                CSV.Title = "Code Samples (Vertical Menu):";
+                CSV.StructureFileURL = m2.StructureFileURL;
+                CSV.ImagesFolderURL = m2.ImagesFolderURL;
+                CSV.CSSFileURL = m2.CSSFileURL;
+                CSV.CodesFileName = "Ex_PreciseCustomV";
+                PH_ExampleCodes.Controls.Add(CSV);
             }
             catch (Exception ex)
             {

@@ -58,13 +58,13 @@ namespace SyleTo.Menu.Installation.Ex
                 // Attached on every load, because handlers are not kept across postbacks.
                 m1.OnItemClick += new SyleTo.WebControls.MenuEventHandler(ServerSideProcedure);
 
-                UC_CodeSamples üç_CSH = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
-                üç_CSH.ID = "EC";
-                üç_CSH.StructureFileURL = m1.StructureFileURL;
-                üç_CSH.CSSFileURL = m1.CSSFileURL;
+                UC_CodeSamples CSH = (UC_CodeSamples)LoadControl(ApplicationPath + "/Common/UC_CodeSamples.ascx");
+                CSH.ID = "EC";
+                CSH.StructureFileURL = m1.StructureFileURL;
+                CSH.CSSFileURL = m1.CSSFileURL;
                 // Selects which stored sample code file the samples control shows.
-                üç_CSH.CodesFileName = "Ex_ServerProc";
-                PH_ExampleCodes.Controls.Add(üç_CSH);
+                CSH.CodesFileName = "Ex_ServerProc";
+                PH_ExampleCodes.Controls.Add(CSH);
             }
             catch (Exception ex)
             {

@@ -26,17 +26,17 @@ namespace SyleTo.Menu.Installation.Info
             try
             {
                 if (Main.ApplicationPath == "") Main.Init();
-                UC_Main üç_Main = (UC_Main)LoadControl(Main.ApplicationPath + "/Common/UC_Main.ascx");
-                üç_Main.ID = "m";
+                UC_Main UM = (UC_Main)LoadControl(Main.ApplicationPath + "/Common/UC_Main.ascx");
+                UM.ID = "m";
 
-                System.Web.UI.Control üç_UC = LoadControl(Main.ApplicationPath + "/" + UC_PATH);
-                üç_UC.ID = "UC";
+                System.Web.UI.Control UC = LoadControl(Main.ApplicationPath + "/" + UC_PATH);
+                UC.ID = "UC";
                 // Must be set before the content is added, because its Load event reads this
                 // property.
-                üç_Main.Refl_SetProperty(üç_UC, "PrintVersionLinkParameter", UC_PATH);
+                UM.Refl_SetProperty(UC, "PrintVersionLinkParameter", UC_PATH);
 
-                üç_Main.PH_MainData.Controls.Add(üç_UC);
-                PH_Main.Controls.Add(üç_Main);
+                UM.PH_MainData.Controls.Add(UC);
+                PH_Main.Controls.Add(UM);
             }
             catch (Exception ex)
             {
