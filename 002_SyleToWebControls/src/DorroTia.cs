@@ -1814,59 +1814,59 @@ namespace SyleTo.WebControls
 
         private string GetOutputText(string PropertyValue)
         {
-            string str = "";
+            string output = "";
             PropertyValue = PropertyValue.Trim();
             // The "Default" value (after trimming) is replaced with an HTML comment block. Other
             // text gets its placeholders filled. An empty value gives an empty string.
             if (PropertyValue == def_OutputHeader)
             {
-                str = this.GetDefaultHeader();
+                output = GetDefaultHeader();
             }
             else if ((PropertyValue != def_OutputHeader) && (PropertyValue != ""))
             {
-                string str2;
+                string status;
                 Assembly callingAssembly = Assembly.GetCallingAssembly();
-                str = PropertyValue;
-                if (str.IndexOf("$ProductName$") > -1)
+                output = PropertyValue;
+                if (output.IndexOf("$ProductName$") > -1)
                 {
                     AssemblyProductAttribute[] customAttributes = (AssemblyProductAttribute[])callingAssembly.GetCustomAttributes(typeof(AssemblyProductAttribute), true);
                     if ((customAttributes != null) && (customAttributes[0] != null))
                     {
-                        str = str.Replace("$ProductName$", customAttributes[0].Product);
+                        output = output.Replace("$ProductName$", customAttributes[0].Product);
                     }
                 }
-                if (str.IndexOf("$AssemblyVersion$") > -1)
+                if (output.IndexOf("$AssemblyVersion$") > -1)
                 {
                     AssemblyName name = callingAssembly.GetName();
-                    str = str.Replace("$AssemblyVersion$", name.Version.Major.ToString() + "." + name.Version.Minor.ToString() + " (" + name.Version.Build.ToString() + ")");
+                    output = output.Replace("$AssemblyVersion$", name.Version.Major.ToString() + "." + name.Version.Minor.ToString() + " (" + name.Version.Build.ToString() + ")");
                 }
-                if (str.IndexOf("$CurrentStatus$") > -1)
+                if (output.IndexOf("$CurrentStatus$") > -1)
                 {
                     // The status is shown after six zero characters. For example, status 1 gives
                     // "0000001".
-                    str2 = "000000";
-                    str2 = str2 + myCharEncoder.Status.ToString();
-                    str = str.Replace("$CurrentStatus$", str2);
+                    status = "000000";
+                    status = status + myCharEncoder.Status.ToString();
+                    output = output.Replace("$CurrentStatus$", status);
                 }
             }
             // The two characters backslash and n, typed in a property, are turned into a real line
             // break.
-            str = str.Replace(@"\r\n", "\r\n");
-            return str;
+            output = output.Replace(@"\r\n", "\r\n");
+            return output;
         }
 
         private string GetDefaultHeader()
         {
-            string str = GetProductTitle() + "\r\n";
+            string header = GetProductTitle() + "\r\n";
             // Tags are removed so the product line can be placed inside an HTML comment.
-            str = Regex.Replace(str, "<[^>]*>", "");
-            str = str + "Copyright 2003-" + DateTime.Now.Year.ToString() + " SyleTo. All rights reserved.\r\n";
-            str = str + "http://www.vendor.example\r\n";
-            str = str + "Status: 000000";
-            str = str + myCharEncoder.Status.ToString();
-            str = str + "\r\n";
-            str = "\r\n<!--\r\n" + str + "-->\r\n";
-            return str;
+            header = Regex.Replace(header, "<[^>]*>", "");
+            header = header + "Copyright 2003-" + DateTime.Now.Year.ToString() + " SyleTo. All rights reserved.\r\n";
+            header = header + "http://www.vendor.example\r\n";
+            header = header + "Status: 000000";
+            header = header + myCharEncoder.Status.ToString();
+            header = header + "\r\n";
+            header = "\r\n<!--\r\n" + header + "-->\r\n";
+            return header;
         }
 
         private string GetProductTitle()
