@@ -1892,21 +1892,20 @@ namespace SyleTo.WebControls
         private void ReadArrowSize(string url)
         {
             System.Drawing.Image image = null;
+            Stream stream;
             if ((url.ToLower().IndexOf("http://") == 0) || (url.ToLower().IndexOf("https://") == 0))
             {
-                using (Stream stream = OpenUrl(url))
-                {
-                    image = System.Drawing.Image.FromStream(stream);
-                }
+                stream = OpenUrl(url);
             }
             else
             {
                 // Local images are opened read-only with shared read, so other readers are not
                 // blocked. "~" has already been replaced by the caller.
-                using (Stream stream = new FileStream(HttpContext.Current.Request.MapPath(url), FileMode.Open, FileAccess.Read, FileShare.Read))
-                {
-                    image = System.Drawing.Image.FromStream(stream);
-                }
+                stream = new FileStream(HttpContext.Current.Request.MapPath(url), FileMode.Open, FileAccess.Read, FileShare.Read);
+            }
+            using (stream)
+            {
+                image = System.Drawing.Image.FromStream(stream);
             }
             try
             {
